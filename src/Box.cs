@@ -25,8 +25,8 @@ public class Box : MonoBehaviour {
 		InfoTable.SettingBoxProperties (cp_box,kindOf);	//프로퍼티 세팅
 		isPurchased = FileManager.ReadBoxBuyWithKindOf (kindOf);//파일에서 정보구해오기
 		
-		// The NORMAL box counts as bought whatever the file says.
-		if(kindOf==GlobalHeader.BoxKindOf.NORMAL)
+		// The free starter box counts as bought whatever the file says.
+		if(kindOf==GlobalHeader.BoxKindOf.BaseBoxSmall)
 		{
 			isPurchased = true;
 		}

@@ -1260,7 +1260,7 @@ public class GameManager : MonoBehaviour
 	}
 	public void OnSpikeShoesCollisionWithMonster (GameObject _monster)
 	{
-		if(cp_character.jumpState == Character.JumpState.None || cp_character.stateOfCharacter == Character.StateOfCharacter.MujukBlink)
+		if(cp_character.jumpState == Character.JumpState.Ground || cp_character.stateOfCharacter == Character.StateOfCharacter.MujukBlink)
 			return;
 		Monster monsterCp = _monster.GetComponent<Monster>();
 		Debug.Log("GM>Spike shoes : Monster Collision!" + monsterCp.kindOf);
@@ -1273,7 +1273,7 @@ public class GameManager : MonoBehaviour
 	}
 	public void OnSpikeShoesCollisionWithBoss (GameObject _bossObj)
 	{
-		if(cp_character.jumpState == Character.JumpState.None || cp_character.stateOfCharacter == Character.StateOfCharacter.MujukBlink)
+		if(cp_character.jumpState == Character.JumpState.Ground || cp_character.stateOfCharacter == Character.StateOfCharacter.MujukBlink)
 			return;
 		Boss bossCp = _bossObj.GetComponent<Boss>();
 		if(character.transform.position.x < _bossObj.transform.position.x) {
@@ -1408,14 +1408,14 @@ public class GameManager : MonoBehaviour
 	}
 	public void OnSnowBossJumpAttackFinish ()
 	{
-		if(cp_character.jumpState == Character.JumpState.None){
+		if(cp_character.jumpState == Character.JumpState.Ground){
 			cp_character.stun();
 		}
 		iTween.ShakePosition(mainCamera, new Vector3(5, 10, 0), 0.4f);
 	}
 	public void OnDesertBossJumpAttackFinish ()
 	{
-		if(cp_character.jumpState == Character.JumpState.None){
+		if(cp_character.jumpState == Character.JumpState.Ground){
 			cp_character.stun();
 		}
 	}

@@ -322,7 +322,7 @@ public class InterfaceGUI : MonoBehaviour {
     /// <param name="_color">letter 색</param>
     /// <param name="_multiplyScale">letter 확대비율 1=default</param>
     /// <param name="_isPivotRB">LT 가 기준이 아니라 RB 일때만 true 로 할것</param>
-    public void EffectLetterForAppearAndUpAndFadeOut(string _letter, float x, float y, Color _color, float _multiplyScale, bool _isPivotRB)
+    public void EffectLetterForAppearAndUpAndFadeOut(string _letter, float x, float y, Color _color, float _multiplyScale, bool _isPivotRB = false)
     {
 
         UILabel usingLabelCP;

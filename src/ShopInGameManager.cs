@@ -40,7 +40,7 @@ public class ShopInGameManager : MonoBehaviour {
 		
 		// Chicken is offered after GoldBat, so slot 1 is filled for every weapon before Chicken
 		// itself.
-		if(cp_character.weaponKindOf == GlobalHeader.WeaponKindOf.NONE) {
+		if(cp_character.weaponKindOf == GlobalHeader.WeaponKindOf.Hand) {
 			this.CreateItemList(1, GlobalHeader.ItemShopInGameKindOf.CutterKnife);
 		}
 		else if(cp_character.weaponKindOf == GlobalHeader.WeaponKindOf.CutterKnife) {

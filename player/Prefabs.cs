@@ -1,0 +1,9 @@
+// Unity's part for the game's prefabs: each path that Resources.Load asks for is built in code as a template.
+using UnityEngine;
+
+public static partial class Prefabs
+{
+	public static void Register()
+	{
+	}
+}

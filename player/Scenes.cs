@@ -1,0 +1,24 @@
+// Unity's part for the game's scenes: each scene is built in code with the objects, components, names, tags,
+// colliders and inspector values that the scripts look up (no Unity scene file; art is blank).
+using UnityEngine;
+
+public static partial class Scenes
+{
+	public static void Register()
+	{
+		Engine.RegisterScene("LogoScene", LogoScene);
+		Engine.RegisterScene("TitleScene", TitleScene);
+		Prefabs.Register();
+	}
+
+	static void LogoScene()
+	{
+		GameObject logo = B.GO("Logo", null, 480, 960);
+		B.Add<tk2dSprite>(logo);
+		B.Add<LogoSceneManager>(B.GO("LogoSceneManager")).logoObj = logo;
+	}
+
+	static void TitleScene()
+	{
+	}
+}

@@ -1,0 +1,33 @@
+// Test helper: a fresh engine with the player's scenes, a temporary save folder and a fixed Random seed.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+	static bool registered;
+
+	public static void Fresh(string scene = null, string saveDir = null)
+	{
+		if (!registered) { Scenes.Register(); registered = true; }
+		Engine.Echo = false;
+		Engine.Reset();
+		MyShared.single = null;
+		GoogleGamesBinding.Reset();
+		GiftizBinding.giftizButtonState = GiftizBinding.GiftizButtonState.Normal;
+		Application.persistentDataPath = saveDir ?? Path.Combine(Path.GetTempPath(), "boxgame-" + Guid.NewGuid().ToString("N"));
+		UnityEngine.Random.seed = 7;
+		if (scene != null) Engine.LoadScene(scene);
+	}
+
+	public static void Do(params string[] lines) { foreach (string l in lines) Commands.Execute(l); }
+	public static GameObject Find(string name) { return GameObject.Find(name); }
+	public static string Label(string name) { return Find(name).GetComponent<UILabel>().text; }
+	public static bool Logged(string part) { return Engine.Log.Any(l => l.Contains(part)); }
+	public static int Count(string part) { return Engine.Log.Count(l => l.Contains(part)); }
+	public static void NoErrors() { Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors)); }
+}
