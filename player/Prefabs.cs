@@ -5,5 +5,9 @@ public static partial class Prefabs
 {
 	public static void Register()
 	{
+		Engine.RegisterPrefab("Prefabs/PopupWindow/PopupWindow", PopupWindow);
+		Engine.RegisterPrefab("Prefabs/ToastMessage/ToastMessage", ToastMessage);
+		Engine.RegisterPrefab("Prefabs/CashShop/CashShop", CashShop);
+		RegisterBoxes();
 	}
 }

@@ -8,6 +8,7 @@ public static partial class Scenes
 	{
 		Engine.RegisterScene("LogoScene", LogoScene);
 		Engine.RegisterScene("TitleScene", TitleScene);
+		Engine.RegisterScene("ChoiceScene", ChoiceScene);
 		Prefabs.Register();
 	}
 
@@ -16,9 +17,5 @@ public static partial class Scenes
 		GameObject logo = B.GO("Logo", null, 480, 960);
 		B.Add<tk2dSprite>(logo);
 		B.Add<LogoSceneManager>(B.GO("LogoSceneManager")).logoObj = logo;
-	}
-
-	static void TitleScene()
-	{
 	}
 }
