@@ -29,5 +29,6 @@ public static class Play
 	public static string Label(string name) { return Find(name).GetComponent<UILabel>().text; }
 	public static bool Logged(string part) { return Engine.Log.Any(l => l.Contains(part)); }
 	public static int Count(string part) { return Engine.Log.Count(l => l.Contains(part)); }
+	public static int Objects<T>() where T : Component { return Engine.AllObjects().Count(o => o.GetComponent<T>() != null); }
 	public static void NoErrors() { Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors)); }
 }
