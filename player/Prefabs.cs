@@ -9,5 +9,6 @@ public static partial class Prefabs
 		Engine.RegisterPrefab("Prefabs/ToastMessage/ToastMessage", ToastMessage);
 		Engine.RegisterPrefab("Prefabs/CashShop/CashShop", CashShop);
 		RegisterBoxes();
+		RegisterGame();
 	}
 }

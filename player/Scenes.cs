@@ -9,6 +9,7 @@ public static partial class Scenes
 		Engine.RegisterScene("LogoScene", LogoScene);
 		Engine.RegisterScene("TitleScene", TitleScene);
 		Engine.RegisterScene("ChoiceScene", ChoiceScene);
+		Engine.RegisterScene("GameScene1", GameScene1);
 		Prefabs.Register();
 	}
 

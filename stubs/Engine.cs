@@ -302,12 +302,25 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsNotSerialized || f.IsInitOnly) continue;
-					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null || !Serializable(f.FieldType)) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 		}
+		// What Unity serializes, and so copies into a clone: plain values, objects, arrays and lists.
+		static bool Serializable(Type t)
+		{
+			return t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || t.IsArray
+				|| t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
+		}
 		static object Remap(object value, Dictionary<object, object> map)
 		{
+			IList list = value as IList;
+			if (list != null && !(value is Array))
+			{
+				IList copyList = (IList)Activator.CreateInstance(value.GetType());
+				foreach (object item in list) copyList.Add(Remap(item, map));
+				return copyList;
+			}
 			object mapped;
 			if (value is Object && map.TryGetValue(value, out mapped)) return mapped;
 			Array array = value as Array;

@@ -18,12 +18,12 @@ namespace UnityEngine
 		internal bool Live { get { return mEnabled && !IsGone && go.inScene && go.activeInHierarchy; } }
 		internal bool Contains(Vector3 p)
 		{
-			Vector3 c = transform.position + center;
+			Vector3 c = transform.TransformPoint(center);
 			return Math.Abs(p.x - c.x) <= size.x / 2 && Math.Abs(p.y - c.y) <= size.y / 2;
 		}
 		internal bool Overlaps(Collider o)
 		{
-			Vector3 a = transform.position + center, b = o.transform.position + o.center;
+			Vector3 a = transform.TransformPoint(center), b = o.transform.TransformPoint(o.center);
 			return Math.Abs(a.x - b.x) * 2 <= size.x + o.size.x && Math.Abs(a.y - b.y) * 2 <= size.y + o.size.y;
 		}
 	}
@@ -39,6 +39,14 @@ namespace UnityEngine
 			transform.position = transform.position + velocity * dt;
 			velocity = velocity * Math.Max(0, 1 - drag * dt);
 		}
+	}
+
+	// A legacy particle effect's animator: with autodestruct its object goes when the effect has played.
+	public class ParticleAnimator : Behaviour
+	{
+		public bool autodestruct = true;
+		public float lifetime = 1;
+		internal override void EngineEnable() { if (autodestruct) Object.Destroy(gameObject, lifetime); }
 	}
 
 	public class Renderer : Component
