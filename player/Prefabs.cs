@@ -10,5 +10,6 @@ public static partial class Prefabs
 		Engine.RegisterPrefab("Prefabs/CashShop/CashShop", CashShop);
 		RegisterBoxes();
 		RegisterGame();
+		RegisterWaves();
 	}
 }

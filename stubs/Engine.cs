@@ -187,7 +187,11 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { Exception(e.InnerException); }
 			return null;
 		}
-		static void Exception(Exception e) { Error(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
+		static void Exception(Exception e)
+		{
+			string[] trace = (e.StackTrace ?? "").Split('\n');
+			Error(e.GetType().Name + ": " + e.Message + "\n" + string.Join("\n", trace, 0, Math.Min(4, trace.Length)));
+		}
 
 		/// <summary>Sends a message to every behaviour of every object (as Unity does on quit).</summary>
 		public static void Broadcast(string message)
