@@ -18,7 +18,7 @@ public static class Commands
 				Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
 				break;
 			case "click":
-				GameObject button = GameObject.Find(arg);
+				GameObject button = GameObject.Find(arg) ?? GameObject.Find(arg + "(Clone)");
 				if (button == null || button.collider == null || !button.collider.enabled) { Say("click: " + arg + " is not there"); break; }
 				button.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
 				Engine.Frame();

@@ -70,6 +70,12 @@ public static partial class Prefabs
 				return item.gameObject;
 			});
 		}
+		Engine.RegisterPrefab("Prefabs/Accesory_Character/SpikeShoes", () =>
+		{
+			SpikeShoes shoes = B.Add<SpikeShoes>("SpikeShoes");
+			B.Box(shoes.gameObject, 40, 40);
+			return shoes.gameObject;
+		});
 		Engine.RegisterPrefab("Prefabs/Effects/Effect_Swarm", () =>
 		{
 			GameObject swarm = B.GO("Effect_Swarm");

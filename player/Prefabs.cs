@@ -11,5 +11,7 @@ public static partial class Prefabs
 		RegisterBoxes();
 		RegisterGame();
 		RegisterWaves();
+		RegisterBosses();
+		RegisterShop();
 	}
 }

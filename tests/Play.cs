@@ -14,7 +14,7 @@ public static class Play
 	public static void Fresh(string scene = null, string saveDir = null)
 	{
 		if (!registered) { Scenes.Register(); registered = true; }
-		Engine.Echo = false;
+		Engine.Echo = Environment.GetEnvironmentVariable("BOXGAME_ECHO") == "1";
 		Engine.Reset();
 		MyShared.single = null;
 		GoogleGamesBinding.Reset();
@@ -30,5 +30,6 @@ public static class Play
 	public static bool Logged(string part) { return Engine.Log.Any(l => l.Contains(part)); }
 	public static int Count(string part) { return Engine.Log.Count(l => l.Contains(part)); }
 	public static int Objects<T>() where T : Component { return Engine.AllObjects().Count(o => o.GetComponent<T>() != null); }
+	public static string Tail() { return string.Join("\n", Engine.Log.Skip(Math.Max(0, Engine.Log.Count - 40)).Where(l => !l.StartsWith("[audio]"))); }
 	public static void NoErrors() { Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors)); }
 }
