@@ -40,4 +40,88 @@ public class BossTests
 		Assert.True(seen, attack + "\n" + Play.Tail());
 		Play.NoErrors();
 	}
+
+	// Brings the boss onto the character's weapon, its shields aside.
+	static GameObject BossOnTheWeapon(GameManager gm, string boss)
+	{
+		GameObject b = Play.Find(boss + "(Clone)");
+		foreach (Shield s in b.GetComponentsInChildren<Shield>()) s.gameObject.SetActive(false);
+		Boss cp = b.GetComponent<Boss>();
+		cp.isMujuk = false;
+		cp.isCollisionAvailable = true;
+		gm.cp_character.leftMove();
+		gm.cp_character.speedOfWalk = 0;
+		iTween.Stop(b);
+		b.transform.position = gm.cp_character.transform.position + new Vector3(-100, -20, 0);
+		return b;
+	}
+
+	[Fact]
+	public void KillingTheBossClearsTheStage()
+	{
+		FileManager.writeBossKillCount(0);
+		GameManager gm = AtBoss(GlobalHeader.StageKindOf.None);
+		Survive(gm, 6);
+		int before = gm.bossKillCountTotal;
+		GameObject spared = GameTests.MonsterBehind(gm).gameObject;
+		spared.transform.position = new Vector3(900, 270, -8);
+		BossOnTheWeapon(gm, "PlantzBoss");
+		Play.Do("wait 0.05");
+		Assert.True(Play.Logged("Boss Kill!!!!!"), Play.Tail());
+		Assert.Equal(before + 1, gm.bossKillCountTotal);
+		Assert.Null(Play.Find("PlantzBoss(Clone)"));
+		Assert.False(spared.activeSelf);
+		Assert.NotNull(Play.Find("Effect_PlantzBossDeath(Clone)"));
+		Assert.Equal(0.1f, Time.timeScale, 3);
+		Survive(gm, 3);
+		Assert.NotNull(Play.Find("Effect_GameClearLetter(Clone)"));
+		Survive(gm, 3);
+		Assert.NotNull(GameObject.FindWithTag("COINBOX_PLANE"));
+		Survive(gm, 6);
+		Assert.Contains(Engine.AllObjects(), o => o.GetComponent<Coin>() != null && o.GetComponent<Coin>().countOfCoinContain == 50);
+		Survive(gm, 2);
+		Assert.Equal(GlobalHeader.StageKindOf.Snow, MyShared.shared().stageKindOf);
+		Assert.NotNull(Play.Find("Background_Snow(Clone)"));
+		Assert.NotNull(GameObject.FindWithTag("PUMPING_MACHINE"));
+		Assert.Equal(2, Play.Count("GAME START!"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void AfterTheMysteryStageTheRoundGoesUp()
+	{
+		GameManager gm = AtBoss(GlobalHeader.StageKindOf.Machine);
+		Survive(gm, 14);
+		GameObject boss = BossOnTheWeapon(gm, "MysteryBoss");
+		boss.GetComponent<Boss>().countOfRemainDefence = 1;
+		Play.Do("wait 0.05");
+		Assert.True(Play.Logged("Boss Kill!!!!!"), Play.Tail());
+		Survive(gm, 14);
+		Assert.Equal(2, MyShared.shared().rotationStageCount);
+		Assert.Equal(GlobalHeader.StageKindOf.Forest, MyShared.shared().stageKindOf);
+		Assert.NotNull(Play.Find("MessageDifficultyUp(Clone)"));
+	}
+
+	[Fact]
+	public void KillCountsAreSavedAndUnlockAchievements()
+	{
+		Play.Fresh();
+		FileManager.writeMonsterKillCount(999);
+		FileManager.writeBossKillCount(4);
+		Engine.LoadScene("GameScene1");
+		Play.Do("wait 3.6");
+		GameTests.Quiet();
+		GameManager gm = GameManager.GetGameManager_cp();
+		gm.monsterKill(GameTests.MonsterBehind(gm).gameObject);
+		Assert.True(Play.Logged("[games] unlock achievement YOUR_ACHIEVEMENT_ID_1"));
+		gm.StartCoroutine("bossReady", GlobalHeader.BossKindOf.Plantz);
+		Survive(gm, 6);
+		BossOnTheWeapon(gm, "PlantzBoss");
+		Play.Do("wait 0.05");
+		Assert.True(Play.Logged("[games] unlock achievement YOUR_ACHIEVEMENT_ID_4"));
+		Survive(gm, 14);
+		Play.Do("click PauseButton", "click PauseTitleButton");
+		Assert.Equal(1000, FileManager.readMonsterKillCount());
+		Assert.Equal(5, FileManager.readBossKillCount());
+	}
 }
