@@ -18,7 +18,7 @@ public class GameTests
 	public static void Quiet()
 	{
 		foreach (GameObject o in Engine.AllObjects())
-			if (o.GetComponent<Pump>() != null || o.GetComponent<Monster>() != null || o.GetComponent<InstanceItem>() != null || o.GetComponent<Effect_Swarm>() != null)
+			if (o.GetComponent<Pump>() != null || o.GetComponent<Monster>() != null || o.GetComponent<InstanceItem>() != null || o.GetComponent<Effect_Swarm>() != null || o.GetComponent<Coin>() != null)
 				Object.Destroy(o);
 		Play.Do("wait 0.05");
 	}
