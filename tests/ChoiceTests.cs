@@ -122,4 +122,18 @@ public class ChoiceTests
 		Assert.Equal("TitleScene", Engine.SceneName);
 		Assert.Single(System.Array.FindAll(Engine.AllObjects(), o => o.name == "BackgroundMusic_UntilChoiceScene"));
 	}
+
+	[Fact]
+	public void KoreanCashShopShowsWonPrices()
+	{
+		System.Environment.SetEnvironmentVariable("LANG", "ko_KR.UTF-8");
+		try
+		{
+			Choice(0);
+			Play.Do("click ShopButton");
+			Assert.Equal("1000", Play.Label("CashPriceLabel1"));
+			Assert.NotNull(Play.Find("PriceWonSprite"));
+		}
+		finally { System.Environment.SetEnvironmentVariable("LANG", null); }
+	}
 }
