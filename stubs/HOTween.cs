@@ -155,7 +155,6 @@ namespace Holoville.HOTween
 			foreach (ABSTween t in found) { t.killed = true; tweens.Remove(t); }
 			return found.Count;
 		}
-		public static int Count { get { return tweens.Count; } }
 
 		internal static void Step()
 		{
@@ -192,7 +191,6 @@ namespace Holoville.HOTween.Core
 		public int loops { get; set; } = 1;
 		public LoopType loopType { get; set; }
 		public void Play() { paused = false; }
-		public void Pause() { paused = true; }
 		public void ApplyCallback(CallbackType p_callbackType, TweenDelegate.TweenCallback p_callback)
 		{
 			if (p_callbackType == CallbackType.OnComplete) onComplete = p_callback;

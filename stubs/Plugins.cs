@@ -174,18 +174,16 @@ public static class GoogleGamesBinding
 	static readonly GooglePlayer me = new GooglePlayer("local_player", "Player");
 	static bool signedIn;
 	static readonly Dictionary<string, long> best = new Dictionary<string, long>();
-	public static readonly HashSet<string> Unlocked = new HashSet<string>();
 
 	public static bool GetIsSignedIn() { return signedIn; }
 	public static void DoSignIn() { Debug.Log("[games] sign in"); signedIn = true; GoogleGamesManager.SignedIn(); }
 	/// <summary>Signs the local player out and forgets the scores (a fresh device).</summary>
-	public static void Reset() { signedIn = false; best.Clear(); Unlocked.Clear(); }
+	public static void Reset() { signedIn = false; best.Clear(); }
 	public static void DoShowAllLeaderboards() { Debug.Log("[games] show all leaderboards"); }
 	public static void DoShowAllAchievements() { Debug.Log("[games] show all achievements"); }
 	public static void DoUnlockAchievement(string a_AchievementId)
 	{
 		Debug.Log("[games] unlock achievement " + a_AchievementId);
-		Unlocked.Add(a_AchievementId);
 		GoogleGamesManager.AchievementUpdated(a_AchievementId);
 	}
 	public static void DoSubmitScoreImmediate(string a_LeaderboardId, long a_Score)

@@ -64,7 +64,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 		public float pitch = 1;
-		[NonSerialized] public bool isPlaying;
+		[NonSerialized] bool isPlaying;
 		string ClipName(AudioClip c) { return c == null ? "(no clip)" : c.name; }
 		public void Play() { isPlaying = true; Debug.Log("[audio] " + name + " plays " + ClipName(clip) + (loop ? " (loop)" : "")); }
 		public void Stop() { if (isPlaying) Debug.Log("[audio] " + name + " stops " + ClipName(clip)); isPlaying = false; }
@@ -150,7 +150,6 @@ namespace UnityEngine
 			}
 		}
 		public bool isPlaying { get { return playing != null; } }
-		public string playingClip { get { return playing == null ? null : playing.name; } }
 		public bool Play() { return defaultClip != null && Play(defaultClip); }
 		public bool Play(string animation)
 		{

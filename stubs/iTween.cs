@@ -44,7 +44,6 @@ public class iTween
 	public static void ShakePosition(GameObject target, Hashtable args) { Add(target, "shake", args); }
 	public static void Stop(GameObject target) { tasks.RemoveAll(t => t.target == (object)target); }
 	internal static void StopAll() { tasks.Clear(); }
-	public static int Count(GameObject target) { return tasks.FindAll(t => t.target == (object)target).Count; }
 
 	static float F(object o) { return Convert.ToSingle(o); }
 	static void Add(GameObject target, string kind, Hashtable args)
