@@ -19,7 +19,7 @@ public static partial class Prefabs
 		Falling<FallAndWalkAndRun>("RobotChild", GlobalHeader.MonsterKindOf.RobotChild, (m, s, t) => { m.monster = s; m.targetEffect = t; });
 		Falling<SpawnFromOtherMonFallWalkTwoSide>("LegFish", GlobalHeader.MonsterKindOf.LegFish, (m, s, t) => { m.monster = s; });
 		Monster<HideAndJump>("PurpleJumpMon", GlobalHeader.MonsterKindOf.PurpleJumpMon, m => B.Add<tk2dAnimatedSprite>(m.gameObject));
-		Monster<TwoSideCannon>("SkinCannon", GlobalHeader.MonsterKindOf.SkinCannon, m => m.intervalFireBullet = 3);
+		Monster<TwoSideCannon>("SkinCannon", GlobalHeader.MonsterKindOf.SkinCannon, null);
 		Monster<TwoSideRockThrow>("RockThrowMon", GlobalHeader.MonsterKindOf.RockThrower, m =>
 		{
 			m.cp_rock = B.Add<tk2dSprite>("Rock", m.gameObject, 10, 30);
@@ -35,8 +35,8 @@ public static partial class Prefabs
 			m.cp_dog = B.Add<tk2dAnimatedSprite>("Dog", m.gameObject, 0, 200);
 			B.Box(m.cp_dog.gameObject, 60, 50, "MONSTER");
 		});
-		Monster<Baloon>("Baloon", GlobalHeader.MonsterKindOf.Baloon, m => m.upTime = 6);
-		Monster<BlackCircle>("BlackCircle", GlobalHeader.MonsterKindOf.BlackCircle, m => m.moveTime = 12);
+		Monster<Baloon>("Baloon", GlobalHeader.MonsterKindOf.Baloon, null);
+		Monster<BlackCircle>("BlackCircle", GlobalHeader.MonsterKindOf.BlackCircle, null);
 
 		Obstacle<BlackBar>("BlackBar", null);
 		Obstacle<GreenBigFoot>("GreenBigFoot", o => B.Anim(o.gameObject, "anim_obstacle_greenBigFoot", 3, false, 1f, "OnArriveOnGround", 3f, "OnFinishAnimation"));

@@ -71,6 +71,10 @@ public class WaveTests
 	static readonly string[] monsters = { "GreenHead", "YellowHead", "RedHead", "GreenOctopus", "RedOctopus", "GreenWorm", "PurpleJumpMon",
 		"SkinCannon", "FlySlime", "SnowMungchi", "RockThrowMon", "ToothGolem", "FlyZombie", "LegFish", "CrazyDog", "DrillMan", "RobotChild", "Baloon", "BlackCircle" };
 
+	// What a monster's script fires or spawns.
+	static readonly System.Collections.Generic.Dictionary<string, string> shots = new System.Collections.Generic.Dictionary<string, string> {
+		{ "SkinCannon", "Bullet_SkinCannon" }, { "RockThrowMon", "Bullet_Rock" }, { "Baloon", "Bullet_Star" }, { "FlyZombie", "LegFish" } };
+
 	[Fact]
 	public void EveryMonsterEntersThePlayAreaAndMoves()
 	{
@@ -79,25 +83,27 @@ public class WaveTests
 			GameManager gm = Started();
 			Play.Do("wait 3.6");
 			GameTests.Quiet();
-			gm.cp_character.transform.position = new Vector3(480, 2000, -10);
+			gm.cp_character.collider.enabled = false;
+			gm.cp_character.cp_weaponRight.SetIsCanAttack(false);
 			GameObject m = Object.Instantiate(Resources.Load("Prefabs/Monsters/" + name)) as GameObject;
 			if (name == "LegFish")
 			{
 				m.transform.position = new Vector3(480, 480, -8);
 				m.SendMessage("ChangeState", Monster.StateOfMonster.Falling);
 			}
-			bool inside = false, moved = false;
+			bool inside = false, moved = false, shot = !shots.ContainsKey(name);
 			Vector3 last = Vector3.zero;
-			for (int i = 0; i < 80 && m; i++)
+			for (int i = 0; i < 130 && m; i++)
 			{
 				Play.Do("wait 0.1");
+				shot |= shots.ContainsKey(name) && Live(shots[name]) > 0;
 				if (!m) break;
 				Vector3 p = m.GetComponent<Monster>() is CrazyDog ? ((CrazyDog)m.GetComponent<Monster>()).cp_dog.transform.position : m.transform.position;
 				if (p.x > 0 && p.x < 960 && p.y > 150 && p.y < 700) inside = true;
 				if (i > 0 && inside && p != last) moved = true;
 				last = p;
 			}
-			Assert.True(inside && moved, name);
+			Assert.True(inside && moved && shot, name);
 			Play.NoErrors();
 		}
 	}
