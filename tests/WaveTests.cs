@@ -34,7 +34,7 @@ public class WaveTests
 		Survive(gm, 120);
 		Assert.True(Play.Logged("Pumping END!!!"), Play.Tail());
 		Assert.Null(GameObject.FindWithTag("PUMPING_MACHINE"));
-		Assert.Empty(Engine.AllObjects().Where(o => o.GetComponent<Pump>() != null));
+		Assert.DoesNotContain(Engine.AllObjects(), o => o.GetComponent<Pump>() != null);
 		gm.countOfBomb = 1;
 		Play.Do("key LeftAlt", "wait 3");
 		Assert.True(Play.Logged("All Monsters DEATH!!!!!!!!"));
