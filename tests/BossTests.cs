@@ -10,7 +10,7 @@ public class BossTests
 		MyShared.shared().stageKindOf = stageBefore;
 		Engine.LoadScene("GameScene1");
 		Play.Do("wait 3.6");
-		GameTests.Quiet();
+		Play.Quiet();
 		foreach (GameObject o in Engine.AllObjects()) if (o.GetComponent<PumpingMachine>() != null) Object.Destroy(o);
 		GameManager gm = GameManager.GetGameManager_cp();
 		gm.PumpingDelegateWhenFinishPumping();
@@ -63,7 +63,7 @@ public class BossTests
 		GameManager gm = AtBoss(GlobalHeader.StageKindOf.None);
 		Survive(gm, 6);
 		int before = gm.bossKillCountTotal;
-		GameObject spared = GameTests.MonsterBehind(gm).gameObject;
+		GameObject spared = Play.MonsterBehind(gm).gameObject;
 		spared.transform.position = new Vector3(900, 270, -8);
 		BossOnTheWeapon(gm, "PlantzBoss");
 		Play.Do("wait 0.05");
@@ -110,9 +110,9 @@ public class BossTests
 		FileManager.writeBossKillCount(4);
 		Engine.LoadScene("GameScene1");
 		Play.Do("wait 3.6");
-		GameTests.Quiet();
+		Play.Quiet();
 		GameManager gm = GameManager.GetGameManager_cp();
-		gm.monsterKill(GameTests.MonsterBehind(gm).gameObject);
+		gm.monsterKill(Play.MonsterBehind(gm).gameObject);
 		Assert.True(Play.Logged("[games] unlock achievement YOUR_ACHIEVEMENT_ID_1"));
 		gm.StartCoroutine("bossReady", GlobalHeader.BossKindOf.Plantz);
 		Survive(gm, 6);

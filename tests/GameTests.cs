@@ -3,43 +3,10 @@ using Xunit;
 
 public class GameTests
 {
-	public static GameManager Game(int coins = 0, GlobalHeader.CharacterType type = GlobalHeader.CharacterType.OneHandAttack, GlobalHeader.BoxKindOf box = GlobalHeader.BoxKindOf.BaseBoxSmall)
-	{
-		Play.Fresh();
-		FileManager.writeCoinCount(coins);
-		MyShared.shared().characterType = type;
-		MyShared.shared().boxKindOf = box;
-		Engine.LoadScene("GameScene1");
-		Play.Do("wait 0.1");
-		return GameManager.GetGameManager_cp();
-	}
-
-	// Takes the wave away so that a test meets only the monsters it places.
-	public static void Quiet()
-	{
-		foreach (GameObject o in Engine.AllObjects())
-			if (o.GetComponent<Pump>() != null || o.GetComponent<Monster>() != null || o.GetComponent<InstanceItem>() != null || o.GetComponent<Effect_Swarm>() != null || o.GetComponent<Coin>() != null)
-				Object.Destroy(o);
-		Play.Do("wait 0.05");
-	}
-
-	// A walking GreenHead just behind the character, where its body (not its weapon) meets it.
-	public static Monster MonsterBehind(GameManager gm, string name = "GreenHead")
-	{
-		GameObject obj = Object.Instantiate(Resources.Load("Prefabs/Monsters/" + name)) as GameObject;
-		Play.Do("wait 0.02");
-		Monster m = obj.GetComponent<Monster>();
-		m.stateOfMonster = Monster.StateOfMonster.Walking;
-		m.isCollisionAvailable = true;
-		Transform c = gm.cp_character.transform;
-		obj.transform.position = new Vector3(c.position.x - 45 * c.localScale.x * -1, c.position.y - 20, -8);
-		return m;
-	}
-
 	[Fact]
 	public void GameStarts()
 	{
-		GameManager gm = Game(37, GlobalHeader.CharacterType.TwoHandAttack, GlobalHeader.BoxKindOf.PinkHeart);
+		GameManager gm = Play.Game(37, GlobalHeader.CharacterType.TwoHandAttack, GlobalHeader.BoxKindOf.PinkHeart);
 		Character c = gm.cp_character;
 		Assert.NotNull(Play.Find("Background_Forest(Clone)"));
 		Assert.Equal(new Vector3(480, 320, -10), c.transform.position);
@@ -66,12 +33,12 @@ public class GameTests
 	[Fact]
 	public void MoveAndJump()
 	{
-		GameManager gm = Game();
+		GameManager gm = Play.Game();
 		Character c = gm.cp_character;
 		Play.Do("key RightArrow");
 		Assert.Equal(Character.DirectionCharacter.Stop, c.direction);
 		Play.Do("wait 3.5");
-		Quiet();
+		Play.Quiet();
 		Play.Do("key RightArrow", "wait 0.5");
 		float x = c.transform.position.x;
 		Assert.Equal(Character.DirectionCharacter.Right, c.direction);
@@ -95,10 +62,10 @@ public class GameTests
 	[Fact]
 	public void DamageFromAMonster()
 	{
-		GameManager gm = Game();
+		GameManager gm = Play.Game();
 		Play.Do("wait 3.6");
-		Quiet();
-		Monster m = MonsterBehind(gm);
+		Play.Quiet();
+		Monster m = Play.MonsterBehind(gm);
 		Play.Do("wait 0.05");
 		int damage = (int)(m.attackPower - gm.cp_character.defence / 10.0f * m.attackPower);
 		Assert.Equal((500 - damage) + "/500", Play.Label("EnergyLabel"));
@@ -113,19 +80,19 @@ public class GameTests
 	[Fact]
 	public void DamageIsScaledByTheRoundAndTakenByTheShield()
 	{
-		GameManager gm = Game();
+		GameManager gm = Play.Game();
 		MyShared.shared().isVibrateUse = false;
 		MyShared.shared().rotationStageCount = 4;
 		Play.Do("wait 3.6");
-		Quiet();
+		Play.Quiet();
 		gm.ShieldEnergyEnable();
-		Monster m = MonsterBehind(gm);
+		Monster m = Play.MonsterBehind(gm);
 		Play.Do("wait 0.05");
 		int damage = (int)((int)(m.attackPower - gm.cp_character.defence / 10.0f * m.attackPower) * 2f);
 		Assert.Equal("500/500", Play.Label("EnergyLabel"));
 		Assert.Equal(1 - damage / 500f, gm.cp_interfaceGUI.cp_shieldBar.sliderValue, 3);
 		Assert.False(Play.Logged("Handheld.Vibrate"));
-		for (int i = 0; i < 3; i++) { Play.Do("wait 1.2"); MonsterBehind(gm); Play.Do("wait 0.05"); }
+		for (int i = 0; i < 3; i++) { Play.Do("wait 1.2"); Play.MonsterBehind(gm); Play.Do("wait 0.05"); }
 		Assert.False(gm.cp_character.isEnergyShieldUsing);
 		Assert.Null(Play.Find("ShieldBar"));
 	}
@@ -133,11 +100,11 @@ public class GameTests
 	[Fact]
 	public void GameOverAndContinue()
 	{
-		GameManager gm = Game(150);
+		GameManager gm = Play.Game(150);
 		Play.Do("wait 3.6");
-		Quiet();
+		Play.Quiet();
 		gm.cp_interfaceGUI.SetEnergybar(500, 10);
-		MonsterBehind(gm);
+		Play.MonsterBehind(gm);
 		Play.Do("wait 0.1");
 		Assert.True(Play.Logged("GAME OVER!!!!!"));
 		Assert.Equal(0, Time.timeScale);
@@ -150,7 +117,7 @@ public class GameTests
 		Assert.Null(Play.Find("GameoverBox(Clone)"));
 		Play.Do("wait 2.5");
 		gm.cp_interfaceGUI.SetEnergybar(500, 10);
-		MonsterBehind(gm);
+		Play.MonsterBehind(gm);
 		Play.Do("wait 0.1");
 		Assert.Equal("X 200", Play.Label("SpendCoinCountLabel"));
 		Play.Do("click ContinueYesButton");
@@ -163,13 +130,13 @@ public class GameTests
 	[Fact]
 	public void LevelUp()
 	{
-		GameManager gm = Game();
+		GameManager gm = Play.Game();
 		Play.Do("wait 3.6");
-		Quiet();
+		Play.Quiet();
 		Character c = gm.cp_character;
 		c.levelOfCharacter = 7;
 		c.expCurrentValue = c.expNextLevelNeedValue - 1;
-		gm.monsterKill(MonsterBehind(gm).gameObject);
+		gm.monsterKill(Play.MonsterBehind(gm).gameObject);
 		Assert.Equal("Lv 8", Play.Label("LevelLabel"));
 		Assert.Equal(InfoTable.GetNextNeedExp(8), c.expNextLevelNeedValue);
 		Assert.Equal(0, c.expCurrentValue);
@@ -186,9 +153,9 @@ public class GameTests
 	[Fact]
 	public void CoinsAreCountedAndSaved()
 	{
-		GameManager gm = Game(5);
+		GameManager gm = Play.Game(5);
 		Play.Do("wait 3.6");
-		Quiet();
+		Play.Quiet();
 		Transform c = gm.cp_character.transform;
 		GameObject coin = Object.Instantiate(Resources.Load("Prefabs/Coin/Coin"), c.position + new Vector3(0, -40, 0), Quaternion.identity) as GameObject;
 		coin.SendMessage("SetCoinCount", 10);
@@ -204,7 +171,7 @@ public class GameTests
 	[Fact]
 	public void PauseCloseAndRestart()
 	{
-		GameManager gm = Game();
+		GameManager gm = Play.Game();
 		Play.Do("wait 3.6", "click PauseButton", "wait 1");
 		Assert.Equal(0, Time.timeScale);
 		Assert.NotNull(GameObject.FindWithTag("GAMEPAUSEBOX"));
@@ -223,7 +190,7 @@ public class GameTests
 	[Fact]
 	public void FpsLabel()
 	{
-		Game();
+		Play.Game();
 		Play.Do("wait 0.6");
 		Assert.Equal("60.00 FPS", Play.Label("FPSLabel"));
 	}

@@ -32,4 +32,37 @@ public static class Play
 	public static int Objects<T>() where T : Component { return Engine.AllObjects().Count(o => o.GetComponent<T>() != null); }
 	public static string Tail() { return string.Join("\n", Engine.Log.Skip(Math.Max(0, Engine.Log.Count - 40)).Where(l => !l.StartsWith("[audio]"))); }
 	public static void NoErrors() { Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors)); }
+
+	public static GameManager Game(int coins = 0, GlobalHeader.CharacterType type = GlobalHeader.CharacterType.OneHandAttack, GlobalHeader.BoxKindOf box = GlobalHeader.BoxKindOf.BaseBoxSmall)
+	{
+		Play.Fresh();
+		FileManager.writeCoinCount(coins);
+		MyShared.shared().characterType = type;
+		MyShared.shared().boxKindOf = box;
+		Engine.LoadScene("GameScene1");
+		Play.Do("wait 0.1");
+		return GameManager.GetGameManager_cp();
+	}
+
+	// Takes the wave away so that a test meets only the monsters it places.
+	public static void Quiet()
+	{
+		foreach (GameObject o in Engine.AllObjects())
+			if (o.GetComponent<Pump>() != null || o.GetComponent<Monster>() != null || o.GetComponent<InstanceItem>() != null || o.GetComponent<Effect_Swarm>() != null || o.GetComponent<Coin>() != null)
+				UnityEngine.Object.Destroy(o);
+		Play.Do("wait 0.05");
+	}
+
+	// A walking GreenHead just behind the character, where its body (not its weapon) meets it.
+	public static Monster MonsterBehind(GameManager gm, string name = "GreenHead")
+	{
+		GameObject obj = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Monsters/" + name)) as GameObject;
+		Play.Do("wait 0.02");
+		Monster m = obj.GetComponent<Monster>();
+		m.stateOfMonster = Monster.StateOfMonster.Walking;
+		m.isCollisionAvailable = true;
+		Transform c = gm.cp_character.transform;
+		obj.transform.position = new Vector3(c.position.x - 45 * c.localScale.x * -1, c.position.y - 20, -8);
+		return m;
+	}
 }

@@ -7,16 +7,16 @@ public class ResumeTests
 	[Fact]
 	public void TheStageIsSavedAndTheRunMarkedUnfinished()
 	{
-		GameManager gm = GameTests.Game();
+		GameManager gm = Play.Game();
 		Assert.True(FileManager.ReadIsUnusualPowerExit());
 		Play.Do("wait 3.1");
 		Assert.Equal((int)GlobalHeader.StageKindOf.Forest, FileManager.ReadUnusualPowerExitStageKinfOf());
 		Assert.Equal(500, FileManager.ReadUnusualPowerExitEnergyMax());
 		Assert.Equal(50, FileManager.ReadUnusualPowerExitExpMax());
 		Play.Do("wait 0.6");
-		GameTests.Quiet();
+		Play.Quiet();
 		gm.cp_interfaceGUI.SetEnergybar(500, 1);
-		GameTests.MonsterBehind(gm);
+		Play.MonsterBehind(gm);
 		Play.Do("wait 0.1");
 		Assert.True(Play.Logged("GAME OVER!!!!!"));
 		Assert.False(FileManager.ReadIsUnusualPowerExit());
@@ -96,14 +96,14 @@ public class RankingTests
 {
 	static GameManager Over(bool signedIn)
 	{
-		GameManager gm = GameTests.Game();
+		GameManager gm = Play.Game();
 		if (signedIn) GoogleGamesBinding.DoSignIn();
 		Play.Do("wait 3.6");
-		GameTests.Quiet();
+		Play.Quiet();
 		gm.levelUpCharacter();
 		Play.Do("wait 0.6");
 		gm.cp_interfaceGUI.SetEnergybar(500, 1);
-		GameTests.MonsterBehind(gm);
+		Play.MonsterBehind(gm);
 		Play.Do("wait 1.5");
 		return gm;
 	}

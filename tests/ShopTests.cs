@@ -12,7 +12,7 @@ public class ShopTests
 		MyShared.shared().weaponKindOf = weapon;
 		Engine.LoadScene("GameScene1");
 		Play.Do("wait 3.6");
-		GameTests.Quiet();
+		Play.Quiet();
 		Play.Do("key RightArrow");
 		for (int i = 0; i < 40 && GameObject.FindWithTag("SHOP_INGAME_MANAGER") == null; i++) Play.Do("wait 0.1");
 		Play.Do("wait 0.1");
@@ -141,7 +141,7 @@ public class ShopTests
 	{
 		GameManager gm = OpenShop(5000);
 		Play.Do("click ItemListBomb", "click ShopBuyButton", "click ShopCloseButton");
-		GameObject monster = GameTests.MonsterBehind(gm).gameObject;
+		GameObject monster = Play.MonsterBehind(gm).gameObject;
 		monster.transform.position = new Vector3(900, 270, -8);
 		GameObject bar = Object.Instantiate(Resources.Load("Prefabs/Obstacles/BlackBar")) as GameObject;
 		GameObject rock = Object.Instantiate(Resources.Load("Prefabs/Bullets/Bullet_Rock")) as GameObject;

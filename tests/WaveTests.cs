@@ -82,7 +82,7 @@ public class WaveTests
 		{
 			GameManager gm = Started();
 			Play.Do("wait 3.6");
-			GameTests.Quiet();
+			Play.Quiet();
 			gm.cp_character.collider.enabled = false;
 			gm.cp_character.cp_weaponRight.SetIsCanAttack(false);
 			GameObject m = Object.Instantiate(Resources.Load("Prefabs/Monsters/" + name)) as GameObject;
@@ -116,7 +116,7 @@ public class WaveTests
 	{
 		GameManager gm = Started();
 		Play.Do("wait 3.6");
-		GameTests.Quiet();
+		Play.Quiet();
 		gm.cp_interfaceGUI.SetEnergybar(500, 500);
 		Transform c = gm.cp_character.transform;
 		GameObject o = Object.Instantiate(Resources.Load("Prefabs/" + prefab)) as GameObject;
@@ -134,11 +134,11 @@ public class WaveTests
 	{
 		GameManager gm = Started();
 		Play.Do("wait 3.6");
-		GameTests.Quiet();
+		Play.Quiet();
 		Transform c = gm.cp_character.transform;
 		for (int i = 0; i < 3; i++)
 		{
-			Monster m = GameTests.MonsterBehind(gm);
+			Monster m = Play.MonsterBehind(gm);
 			m.transform.position = c.position + new Vector3(-60, -20, 0);
 			Play.Do("wait 0.2");
 			Assert.False(m);
@@ -146,8 +146,8 @@ public class WaveTests
 		Assert.Equal(3, gm.monsterKillCountOneGame);
 		Assert.Equal(10 + 10 + (10 + 2), gm.cp_character.expCurrentValue);
 		Assert.Equal("2 [FFFFFF]COMBO", Play.Label("ComboLabel"));
-		GameTests.Quiet();
-		Monster guarded = GameTests.MonsterBehind(gm);
+		Play.Quiet();
+		Monster guarded = Play.MonsterBehind(gm);
 		guarded.isMujuk = true;
 		guarded.transform.position = c.position + new Vector3(-60, -20, 0);
 		Play.Do("wait 0.2");
@@ -159,9 +159,9 @@ public class WaveTests
 	{
 		GameManager gm = Started();
 		Play.Do("wait 3.6");
-		GameTests.Quiet();
+		Play.Quiet();
 		float speed = gm.cp_character.speedOfWalk;
-		for (int i = 0; i < 21; i++) gm.monsterKill(GameTests.MonsterBehind(gm).gameObject);
+		for (int i = 0; i < 21; i++) gm.monsterKill(Play.MonsterBehind(gm).gameObject);
 		Assert.True(gm.isFeverTime, Play.Tail());
 		Assert.Equal(1.6f, gm.cp_soundManagerBackground.audio.pitch, 3);
 		Assert.Equal(speed + 200, gm.cp_character.speedOfWalk);
@@ -180,7 +180,7 @@ public class WaveTests
 	{
 		GameManager gm = Started();
 		Play.Do("wait 3.6");
-		GameTests.Quiet();
+		Play.Quiet();
 		Transform c = gm.cp_character.transform;
 		gm.cp_interfaceGUI.SetEnergybar(1000, 500);
 		gm.cp_character.energyMax = 1000;
@@ -190,7 +190,7 @@ public class WaveTests
 		Assert.Equal("700/1000", Play.Label("EnergyLabel"));
 
 		Play.Do("wait 1.2");
-		Monster far = GameTests.MonsterBehind(gm);
+		Monster far = Play.MonsterBehind(gm);
 		far.transform.position = new Vector3(c.position.x > 480 ? 100 : 860, 270, -8);
 		Object.Instantiate(Resources.Load("Prefabs/InstanceItems/InstanceItem_Lightning"), c.position, Quaternion.identity);
 		Play.Do("wait 0.2");
@@ -201,7 +201,7 @@ public class WaveTests
 		Object.Instantiate(Resources.Load("Prefabs/InstanceItems/InstanceItem_Swarm"), c.position, Quaternion.identity);
 		Play.Do("wait 0.1");
 		GameObject swarm = Play.Find("Effect_Swarm(Clone)");
-		Monster touched = GameTests.MonsterBehind(gm);
+		Monster touched = Play.MonsterBehind(gm);
 		touched.transform.position = swarm.transform.position;
 		Play.Do("wait 0.3");
 		Assert.False(touched, Play.Tail());
@@ -214,13 +214,13 @@ public class WaveTests
 	{
 		GameManager gm = Started();
 		Play.Do("wait 3.6");
-		GameTests.Quiet();
+		Play.Quiet();
 		gm.cp_character.SetSpikeShoes();
 		Transform c = gm.cp_character.transform;
 		gm.cp_character.rightMove();
 		gm.cp_character.speedOfWalk = 0;
 		Play.Do("key Space", "wait 0.5");
-		Monster m = GameTests.MonsterBehind(gm);
+		Monster m = Play.MonsterBehind(gm);
 		m.transform.position = new Vector3(c.position.x, 270, -8);
 		Play.Do("wait 1.5");
 		Assert.False(m);
