@@ -30,7 +30,6 @@ namespace UnityEngine
 		public static bool Echo = true;
 		public static bool QuitRequested;
 		public static string SceneName { get; private set; }
-		public static event Action BeforeTweens;
 
 		class InvokeEntry { public MonoBehaviour owner; public string name; public float due, rate; }
 
@@ -447,7 +446,6 @@ namespace UnityEngine
 					if (m == null) Error("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.name + " couldn't be called.");
 					else Call(i.owner, m, null);
 				}
-				if (BeforeTweens != null) BeforeTweens();
 				iTween.Step();
 				Holoville.HOTween.HOTween.Step();
 				foreach (GameObject go in objects.ToArray())

@@ -62,9 +62,7 @@ public class GameTests
 	[Fact]
 	public void DamageFromAMonster()
 	{
-		GameManager gm = Play.Game();
-		Play.Do("wait 3.6");
-		Play.Quiet();
+		GameManager gm = Play.Playing();
 		Monster m = Play.MonsterBehind(gm);
 		Play.Do("wait 0.05");
 		int damage = (int)(m.attackPower - gm.cp_character.defence / 10.0f * m.attackPower);
@@ -100,12 +98,8 @@ public class GameTests
 	[Fact]
 	public void GameOverAndContinue()
 	{
-		GameManager gm = Play.Game(150);
-		Play.Do("wait 3.6");
-		Play.Quiet();
-		gm.cp_interfaceGUI.SetEnergybar(500, 10);
-		Play.MonsterBehind(gm);
-		Play.Do("wait 0.1");
+		GameManager gm = Play.Playing(150);
+		Play.HitToGameOver(gm, 10);
 		Assert.True(Play.Logged("GAME OVER!!!!!"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Play.Logged("stops game_music"));
@@ -116,9 +110,7 @@ public class GameTests
 		Assert.Equal("500/500", Play.Label("EnergyLabel"));
 		Assert.Null(Play.Find("GameoverBox(Clone)"));
 		Play.Do("wait 2.5");
-		gm.cp_interfaceGUI.SetEnergybar(500, 10);
-		Play.MonsterBehind(gm);
-		Play.Do("wait 0.1");
+		Play.HitToGameOver(gm, 10);
 		Assert.Equal("X 200", Play.Label("SpendCoinCountLabel"));
 		Play.Do("click ContinueYesButton");
 		Assert.Equal("Shorts of coins", Play.Label("PopupMessage"));
@@ -130,9 +122,7 @@ public class GameTests
 	[Fact]
 	public void LevelUp()
 	{
-		GameManager gm = Play.Game();
-		Play.Do("wait 3.6");
-		Play.Quiet();
+		GameManager gm = Play.Playing();
 		Character c = gm.cp_character;
 		c.levelOfCharacter = 7;
 		c.expCurrentValue = c.expNextLevelNeedValue - 1;
@@ -153,9 +143,7 @@ public class GameTests
 	[Fact]
 	public void CoinsAreCountedAndSaved()
 	{
-		GameManager gm = Play.Game(5);
-		Play.Do("wait 3.6");
-		Play.Quiet();
+		GameManager gm = Play.Playing(5);
 		Transform c = gm.cp_character.transform;
 		GameObject coin = Object.Instantiate(Resources.Load("Prefabs/Coin/Coin"), c.position + new Vector3(0, -40, 0), Quaternion.identity) as GameObject;
 		coin.SendMessage("SetCoinCount", 10);

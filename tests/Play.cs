@@ -65,4 +65,21 @@ public static class Play
 		obj.transform.position = new Vector3(c.position.x - 45 * c.localScale.x * -1, c.position.y - 20, -8);
 		return m;
 	}
+
+	// The game a few seconds after its start, the wave taken away.
+	public static GameManager Playing(int coins = 0)
+	{
+		GameManager gm = Game(coins);
+		Do("wait 3.6");
+		Quiet();
+		return gm;
+	}
+
+	// A monster's hit when the energy bar is almost empty: game over.
+	public static void HitToGameOver(GameManager gm, int energyLeft)
+	{
+		gm.cp_interfaceGUI.SetEnergybar(500, energyLeft);
+		MonsterBehind(gm);
+		Do("wait 0.1");
+	}
 }

@@ -15,9 +15,7 @@ public class ResumeTests
 		Assert.Equal(50, FileManager.ReadUnusualPowerExitExpMax());
 		Play.Do("wait 0.6");
 		Play.Quiet();
-		gm.cp_interfaceGUI.SetEnergybar(500, 1);
-		Play.MonsterBehind(gm);
-		Play.Do("wait 0.1");
+		Play.HitToGameOver(gm, 1);
 		Assert.True(Play.Logged("GAME OVER!!!!!"));
 		Assert.False(FileManager.ReadIsUnusualPowerExit());
 	}

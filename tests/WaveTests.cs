@@ -114,9 +114,7 @@ public class WaveTests
 	[InlineData("Bullets/Bullet_Rock")]
 	public void MonstersObstaclesAndBulletsHurtOnTouch(string prefab)
 	{
-		GameManager gm = Started();
-		Play.Do("wait 3.6");
-		Play.Quiet();
+		GameManager gm = Play.Playing();
 		gm.cp_interfaceGUI.SetEnergybar(500, 500);
 		Transform c = gm.cp_character.transform;
 		GameObject o = Object.Instantiate(Resources.Load("Prefabs/" + prefab)) as GameObject;
@@ -132,9 +130,7 @@ public class WaveTests
 	[Fact]
 	public void WeaponKillsGiveExpCoinsAndCombos()
 	{
-		GameManager gm = Started();
-		Play.Do("wait 3.6");
-		Play.Quiet();
+		GameManager gm = Play.Playing();
 		Transform c = gm.cp_character.transform;
 		for (int i = 0; i < 3; i++)
 		{
@@ -157,9 +153,7 @@ public class WaveTests
 	[Fact]
 	public void FeverEveryTwentiethCombo()
 	{
-		GameManager gm = Started();
-		Play.Do("wait 3.6");
-		Play.Quiet();
+		GameManager gm = Play.Playing();
 		float speed = gm.cp_character.speedOfWalk;
 		for (int i = 0; i < 21; i++) gm.monsterKill(Play.MonsterBehind(gm).gameObject);
 		Assert.True(gm.isFeverTime, Play.Tail());
@@ -178,9 +172,7 @@ public class WaveTests
 	[Fact]
 	public void InstanceItems()
 	{
-		GameManager gm = Started();
-		Play.Do("wait 3.6");
-		Play.Quiet();
+		GameManager gm = Play.Playing();
 		Transform c = gm.cp_character.transform;
 		gm.cp_interfaceGUI.SetEnergybar(1000, 500);
 		gm.cp_character.energyMax = 1000;
@@ -212,9 +204,7 @@ public class WaveTests
 	[Fact]
 	public void SpikeShoesKillFromAJump()
 	{
-		GameManager gm = Started();
-		Play.Do("wait 3.6");
-		Play.Quiet();
+		GameManager gm = Play.Playing();
 		gm.cp_character.SetSpikeShoes();
 		Transform c = gm.cp_character.transform;
 		gm.cp_character.rightMove();
