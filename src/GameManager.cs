@@ -411,6 +411,7 @@ public class GameManager : MonoBehaviour
 		FileManager.WriteUnusualPowerExitSetCheck(true);
 		share.isBecauseUnusualPowerExitProgressing = false;
 		cp_interfaceGUI.SetEnergybar(cp_character.energyMax, cp_character.energyMax);
+		cp_character.energyCurrent = cp_character.energyMax;
 		gameResume();
 		cp_character.mujukBlinkStateWithTime(2);
 		cp_rankingBoard.transform.localPosition = new Vector3(730, 0, 0);
@@ -582,7 +583,6 @@ public class GameManager : MonoBehaviour
 		int damage = (int) (monsterCp.attackPower - ((cp_character.defence / 10.0f) * monsterCp.attackPower));
 		damage = (int)(damage * Mathf.Sqrt(share.rotationStageCount));
 		if(cp_character.isEnergyShieldUsing){
-			cp_character.energyCurrent -= damage;
 			cp_interfaceGUI.MinusShieldBar(damage);
 		} else{
 			cp_character.energyCurrent -= damage;
@@ -621,7 +621,6 @@ public class GameManager : MonoBehaviour
 		int damage = (int) ( (cp_character.energyMax * 0.15f) - ((cp_character.defence / 10.0f) * (cp_character.energyMax * 0.15f)) );
 		damage = (int)(damage * Mathf.Sqrt(share.rotationStageCount));
 		if(cp_character.isEnergyShieldUsing){
-			cp_character.energyCurrent -= damage;
 			cp_interfaceGUI.MinusShieldBar(damage);
 		} else{
 			cp_character.energyCurrent -= damage;
@@ -655,7 +654,6 @@ public class GameManager : MonoBehaviour
 		int damage = (int)( (cp_character.energyMax * 0.2f) - ((cp_character.defence / 10.0f) * (cp_character.energyMax * 0.2f)) );
 		damage = (int)(damage * Mathf.Sqrt(share.rotationStageCount));
 		if(cp_character.isEnergyShieldUsing ){
-			cp_character.energyCurrent -= damage;
 			cp_interfaceGUI.MinusShieldBar(damage);
 		} else{
 			cp_character.energyCurrent -= damage;
@@ -693,7 +691,6 @@ public class GameManager : MonoBehaviour
 		int damage = (int) (bulletCp.attackPower - ((cp_character.defence / 10.0f) * bulletCp.attackPower));
 		damage = (int)(damage * Mathf.Sqrt(share.rotationStageCount));
 		if(cp_character.isEnergyShieldUsing){
-			cp_character.energyCurrent -= damage;
 			cp_interfaceGUI.MinusShieldBar(damage);
 		} else{
 			cp_character.energyCurrent -= damage;
@@ -731,7 +728,6 @@ public class GameManager : MonoBehaviour
 		damage = (int)(damage * Mathf.Sqrt(share.rotationStageCount));  //제곱근을 곱함 .   
 		
 		if(cp_character.isEnergyShieldUsing){
-			cp_character.energyCurrent -= damage;
 			cp_interfaceGUI.MinusShieldBar(damage);
 		} else{
 			cp_character.energyCurrent -= damage;
@@ -758,7 +754,7 @@ public class GameManager : MonoBehaviour
 		if(cp_character.levelOfCharacter == 8){
 			GiftizBinding.missionComplete();
 		}
-		int nextLevelNeedExpValue = InfoTable.GetNextNeedExp(cp_character.levelOfCharacter);
+		int nextLevelNeedExpValue = InfoTable.GetNextNeedExp(cp_character.levelOfCharacter + 1);
 		cp_character.expNextLevelNeedValue = nextLevelNeedExpValue;
 		cp_character.expCurrentValue = 0;
 		UpdateExpBar(0, cp_character.expNextLevelNeedValue);

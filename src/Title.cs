@@ -556,6 +556,9 @@ public class Title : MonoBehaviour
 	
 	public void PushedAllInfoClear()
 	{
+		FileManager.clearCoinCount();
+		FileManager.ClearBoxPurcheased();
+		FileManager.ClearCharacterPurcheased();
 	}
 	
 	/// <summary>

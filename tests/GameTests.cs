@@ -89,6 +89,7 @@ public class GameTests
 		int damage = (int)((int)(m.attackPower - gm.cp_character.defence / 10.0f * m.attackPower) * 2f);
 		Assert.Equal("500/500", Play.Label("EnergyLabel"));
 		Assert.Equal(1 - damage / 500f, gm.cp_interfaceGUI.cp_shieldBar.sliderValue, 3);
+		Assert.Equal(500, gm.cp_character.energyCurrent);
 		Assert.False(Play.Logged("Handheld.Vibrate"));
 		for (int i = 0; i < 3; i++) { Play.Do("wait 1.2"); Play.MonsterBehind(gm); Play.Do("wait 0.05"); }
 		Assert.False(gm.cp_character.isEnergyShieldUsing);
@@ -109,6 +110,7 @@ public class GameTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal("500/500", Play.Label("EnergyLabel"));
 		Assert.Null(Play.Find("GameoverBox(Clone)"));
+		Assert.Equal(500, gm.cp_character.energyCurrent);
 		Play.Do("wait 2.5");
 		Play.HitToGameOver(gm, 10);
 		Assert.Equal("X 200", Play.Label("SpendCoinCountLabel"));
@@ -128,7 +130,7 @@ public class GameTests
 		c.expCurrentValue = c.expNextLevelNeedValue - 1;
 		gm.monsterKill(Play.MonsterBehind(gm).gameObject);
 		Assert.Equal("Lv 8", Play.Label("LevelLabel"));
-		Assert.Equal(InfoTable.GetNextNeedExp(8), c.expNextLevelNeedValue);
+		Assert.Equal(600, c.expNextLevelNeedValue);
 		Assert.Equal(0, c.expCurrentValue);
 		Assert.Equal(520, c.energyMax);
 		Assert.Equal("520/520", Play.Label("EnergyLabel"));

@@ -81,6 +81,20 @@ public class TitleTests
 	}
 
 	[Fact]
+	public void AllInfoClearLeavesOnlyTheFreeBoxAndType()
+	{
+		Title();
+		FileManager.writeCoinCount(50);
+		FileManager.BoxBuyWithKindOf(GlobalHeader.BoxKindOf.BaseBoxMiddle);
+		FileManager.CharacterBuyWithKindOf(GlobalHeader.CharacterType.TwoHandAttack);
+		Play.Do("click AllInfoClearButton", "click StartButton", "wait 0.5");
+		Assert.Equal("X 0", Play.Label("HaveCoinLabel"));
+		Play.Do("click BoxLeftButton", "click CharacterLeftButton", "wait 0.5");
+		Assert.NotNull(Play.Find("BoxPriceModule"));
+		Assert.NotNull(Play.Find("CharacterPriceModule"));
+	}
+
+	[Fact]
 	public void EmailAndFreeGames()
 	{
 		Title();

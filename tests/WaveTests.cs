@@ -63,7 +63,9 @@ public class WaveTests
 	{
 		GameManager gm = Started(before);
 		bool seen = false;
-		for (int i = 0; i < 120 && !seen; i++) { Survive(gm, 1); seen = Live(oneOfIts) > 0; }
+		Transform c = gm.cp_character.transform;
+		// The character is kept mid-field so that its weapon does not kill what comes in at the edges.
+		for (int i = 0; i < 120 && !seen; i++) { Survive(gm, 1); seen = Live(oneOfIts) > 0; c.position = new Vector3(480, c.position.y, c.position.z); }
 		Assert.True(seen, oneOfIts + Play.Tail());
 		Play.NoErrors();
 	}
