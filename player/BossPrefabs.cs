@@ -13,6 +13,7 @@ public static partial class Prefabs
 			B.Anim(b.gameObject, "anim_boss_plantzboss_shotseed", 1, true);
 			b.bodyObj = B.GO("Body", b.gameObject);
 			b.effectAppearBossObj = B.GO("EffectAppearBoss", b.gameObject);
+			b.effectAppearBossObj.SetActive(false);
 			b.eyeSprite = B.Add<tk2dSprite>("Eye", b.bodyObj);
 			b.arrayOfPlantzShields = new GameObject[8];
 			for (int i = 0; i < 8; i++)
@@ -37,6 +38,7 @@ public static partial class Prefabs
 			b.cp_baby2 = B.Add<tk2dAnimatedSprite>("Baby2", b.gameObject, 0, -40);
 			b.cp_baby3 = B.Add<tk2dAnimatedSprite>("Baby3", b.gameObject, 60, -40);
 			b.effectAppearBossObj = B.GO("EffectAppearBoss", b.gameObject);
+			b.effectAppearBossObj.SetActive(false);
 		}));
 		Engine.RegisterPrefab("Prefabs/Boss/DesertBoss", () => Boss<BossDesert>("DesertBoss", GlobalHeader.BossKindOf.Desert, b =>
 		{
@@ -50,13 +52,16 @@ public static partial class Prefabs
 		{
 			b.cp_appearBaby = B.Add<tk2dAnimatedSprite>("AppearBaby", b.gameObject);
 			b.effectAppearBossObj = B.GO("EffectAppearBoss", b.gameObject);
+			b.effectAppearBossObj.SetActive(false);
 			b.machineObj = B.GO("Machine", b.gameObject);
+			B.Box(b.machineObj, 120, 160, "BOSS");
+			b.machineObj.SetActive(false);
 			b.smallLeg = B.GO("SmallLeg", b.machineObj);
 			b.topniLeg = B.GO("TopniLeg", b.machineObj);
 			b.pilotObj = B.GO("Pilot", b.machineObj, 0, 60);
 			B.Box(b.pilotObj, 60, 60, "BOSS");
 			b.capObj = B.GO("Cap", b.pilotObj);
-		}));
+		}, false));
 		Engine.RegisterPrefab("Prefabs/Boss/MysteryBoss", () => Boss<MysteryBoss>("MysteryBoss", GlobalHeader.BossKindOf.Mystery, b =>
 		{
 			b.cp_BossLT = B.Add<tk2dSprite>("BossLT", b.gameObject, 120, 520);
@@ -106,10 +111,10 @@ public static partial class Prefabs
 		});
 	}
 
-	static GameObject Boss<T>(string name, GlobalHeader.BossKindOf kind, Action<T> setup) where T : Boss
+	static GameObject Boss<T>(string name, GlobalHeader.BossKindOf kind, Action<T> setup, bool rootBox = true) where T : Boss
 	{
 		GameObject root = B.GO(name, null, 80, 270, -5);
-		B.Box(root, 120, 160, "BOSS");
+		if (rootBox) B.Box(root, 120, 160, "BOSS");
 		T boss = B.Add<T>(root);
 		boss.kindOf = kind;
 		setup(boss);

@@ -12,16 +12,19 @@ public static class Commands
 		string[] words = line.Trim().Split(new[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return;
 		string arg = words.Length > 1 ? words[1] : null;
+		if (arg == null && Array.IndexOf(new[] { "wait", "click", "touch", "key", "answer", "send" }, words[0]) >= 0) { Say(words[0] + ": its argument is missing"); return; }
 		switch (words[0])
 		{
 			case "wait":
 				Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
 				break;
 			case "click":
-				GameObject button = GameObject.Find(arg) ?? GameObject.Find(arg + "(Clone)");
-				if (button == null || button.collider == null || !button.collider.enabled) { Say("click: " + arg + " is not there"); break; }
-				button.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-				Engine.Frame();
+				Engine.Frame(() =>
+				{
+					GameObject button = GameObject.Find(arg) ?? GameObject.Find(arg + "(Clone)");
+					if (button == null || button.collider == null || !button.collider.enabled) Say("click: " + arg + " is not there");
+					else button.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+				});
 				break;
 			case "touch":
 				GameObject target = GameObject.Find(arg);
@@ -45,6 +48,7 @@ public static class Commands
 				Engine.Frame();
 				break;
 			case "show":
+				if (arg != null) { Show(arg); break; }
 				Say("scene: " + Engine.SceneName);
 				foreach (GameObject go in Engine.AllObjects())
 				{
@@ -62,4 +66,15 @@ public static class Commands
 	}
 
 	static void Say(string text) { Engine.Print(text); }
+
+	// One object: where it is, whether it is active, and its sprite's alpha where it has one.
+	static void Show(string name)
+	{
+		GameObject go = Array.Find(Engine.AllObjects(), o => o.name == name) ?? Array.Find(Engine.AllObjects(), o => o.name == name + "(Clone)");
+		if (go == null) { Say("show: " + name + " is not there"); return; }
+		tk2dBaseSprite sprite = go.GetComponent<tk2dBaseSprite>();
+		UIWidget widget = go.GetComponent<UIWidget>();
+		string alpha = sprite != null ? " alpha " + sprite.color.a : widget != null ? " alpha " + widget.color.a : "";
+		Say("  " + go.name + ": position " + go.transform.position + " local " + go.transform.localPosition + " active " + go.activeInHierarchy + alpha);
+	}
 }

@@ -17,7 +17,7 @@ public static partial class Prefabs
 		Falling<FallAndWalkAndChangeDirection>("SnowMungchi", GlobalHeader.MonsterKindOf.SnowMungchi, (m, s, t) => { m.monster = s; m.targetEffect = t; });
 		Falling<FallAndWalkAndRun>("RedOctopus", GlobalHeader.MonsterKindOf.RedOctopus, (m, s, t) => { m.monster = s; m.targetEffect = t; });
 		Falling<FallAndWalkAndRun>("RobotChild", GlobalHeader.MonsterKindOf.RobotChild, (m, s, t) => { m.monster = s; m.targetEffect = t; });
-		Falling<SpawnFromOtherMonFallWalkTwoSide>("LegFish", GlobalHeader.MonsterKindOf.LegFish, (m, s, t) => { m.monster = s; });
+		Falling<SpawnFromOtherMonFallWalkTwoSide>("LegFish", GlobalHeader.MonsterKindOf.LegFish, (m, s, t) => { m.monster = s; }, 0);
 		Monster<HideAndJump>("PurpleJumpMon", GlobalHeader.MonsterKindOf.PurpleJumpMon, m => B.Add<tk2dAnimatedSprite>(m.gameObject));
 		Monster<TwoSideCannon>("SkinCannon", GlobalHeader.MonsterKindOf.SkinCannon, null);
 		Monster<TwoSideRockThrow>("RockThrowMon", GlobalHeader.MonsterKindOf.RockThrower, m =>
@@ -30,11 +30,10 @@ public static partial class Prefabs
 		Monster<DoongDoongFollowCharactSpawnLegFish>("FlyZombie", GlobalHeader.MonsterKindOf.FlyZombie, null);
 		Monster<CrazyDog>("CrazyDog", GlobalHeader.MonsterKindOf.CrazyDog, m =>
 		{
-			UnityEngine.Object.Destroy(m.collider);
 			m.cp_gate = B.Add<tk2dSprite>("Gate", m.gameObject);
 			m.cp_dog = B.Add<tk2dAnimatedSprite>("Dog", m.gameObject, 0, 200);
 			B.Box(m.cp_dog.gameObject, 60, 50, "MONSTER");
-		});
+		}, false);
 		Monster<Baloon>("Baloon", GlobalHeader.MonsterKindOf.Baloon, null);
 		Monster<BlackCircle>("BlackCircle", GlobalHeader.MonsterKindOf.BlackCircle, null);
 
@@ -56,7 +55,7 @@ public static partial class Prefabs
 		Bullet<BulletStar>("Bullet_Star", GlobalHeader.BulletKindOf.Star, null);
 		Bullet<Bullet_Seed>("Bullet_Seed", GlobalHeader.BulletKindOf.Seed, null);
 		Bullet<Bullet_IcePin>("Bullet_IcePin", GlobalHeader.BulletKindOf.IcePin, null);
-		Bullet<Bullet_FallingRock>("Bullet_FallingRock", GlobalHeader.BulletKindOf.FallingRock, b => b.rockObj = B.GO("Rock", b.gameObject, 0, 500));
+		Bullet<Bullet_FallingRock>("Bullet_FallingRock", GlobalHeader.BulletKindOf.FallingRock, b => { b.rockObj = B.GO("Rock", b.gameObject, 0, 500); B.Box(b.rockObj, 24, 24, "BULLET"); }, false);
 		Bullet<Bullet_RedBall>("Bullet_RedBall", GlobalHeader.BulletKindOf.RedBall, null);
 
 		foreach (InstanceItem.InstanceItemKindOf kind in Enum.GetValues(typeof(InstanceItem.InstanceItemKindOf)))
@@ -86,12 +85,12 @@ public static partial class Prefabs
 		});
 	}
 
-	static void Monster<T>(string name, GlobalHeader.MonsterKindOf kind, Action<T> setup) where T : Monster
+	static void Monster<T>(string name, GlobalHeader.MonsterKindOf kind, Action<T> setup, bool rootBox = true) where T : Monster
 	{
 		Engine.RegisterPrefab("Prefabs/Monsters/" + name, () =>
 		{
 			GameObject root = B.GO(name, null, 480, -100, -8);
-			B.Box(root, 50, 50, "MONSTER");
+			if (rootBox) B.Box(root, 50, 50, "MONSTER");
 			T m = B.Add<T>(root);
 			m.kindOf = kind;
 			if (setup != null) setup(m);
@@ -106,9 +105,14 @@ public static partial class Prefabs
 	}
 
 	// Falls from above: the animated sprite and the landing mark are children.
-	static void Falling<T>(string name, GlobalHeader.MonsterKindOf kind, Action<T, tk2dAnimatedSprite, tk2dSprite> setup) where T : Monster
+	static void Falling<T>(string name, GlobalHeader.MonsterKindOf kind, Action<T, tk2dAnimatedSprite, tk2dSprite> setup, float height = 500) where T : Monster
 	{
-		Monster<T>(name, kind, m => setup(m, B.Add<tk2dAnimatedSprite>("Sprite", m.gameObject), B.Add<tk2dSprite>("TargetEffect", m.gameObject)));
+		Monster<T>(name, kind, m =>
+		{
+			tk2dAnimatedSprite sprite = B.Add<tk2dAnimatedSprite>("Sprite", m.gameObject, 0, height);
+			B.Box(sprite.gameObject, 50, 50, "MONSTER");
+			setup(m, sprite, B.Add<tk2dSprite>("TargetEffect", m.gameObject));
+		}, false);
 	}
 
 	static void Obstacle<T>(string name, Action<T> setup) where T : Obstacles
@@ -123,12 +127,12 @@ public static partial class Prefabs
 		});
 	}
 
-	static void Bullet<T>(string name, GlobalHeader.BulletKindOf kind, Action<T> setup) where T : Bullet
+	static void Bullet<T>(string name, GlobalHeader.BulletKindOf kind, Action<T> setup, bool rootBox = true) where T : Bullet
 	{
 		Engine.RegisterPrefab("Prefabs/Bullets/" + name, () =>
 		{
 			GameObject root = B.GO(name, null, 0, 0, -8);
-			B.Box(root, 24, 24, "BULLET");
+			if (rootBox) B.Box(root, 24, 24, "BULLET");
 			T b = B.Add<T>(root);
 			b.kindOf = kind;
 			if (setup != null) setup(b);

@@ -30,6 +30,7 @@ public static partial class Scenes
 		title.googleLoginButton = B.Add<UIButton>(B.Button("GoogleLoginButton", menu, titleObj, "PushedGoogleLoginButton", 100, 60));
 		title.googleRankButton = B.Add<UIButton>(B.Button("GoogleRankButton", menu, titleObj, "PushedGoogleRankButton", 100, 60));
 		title.googleAchiveButton = B.Add<UIButton>(B.Button("GoogleAchievementButton", menu, titleObj, "PushedGoogleAchivementButton", 200, 60));
+		foreach (UIButton google in new[] { title.googleLoginButton, title.googleRankButton, title.googleAchiveButton }) google.gameObject.SetActive(false);
 		B.Button("EmailButton", menu, titleObj, "PushedEmail", 300, 60);
 		B.Button("FreeGamesButton", menu, titleObj, "PushedFreeGames", 400, 60);
 		B.Button("AllInfoClearButton", menu, titleObj, "PushedAllInfoClear", 500, 60);

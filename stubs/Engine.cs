@@ -413,8 +413,8 @@ namespace UnityEngine
 		public static void PressKey(KeyCode key) { Input.keysDown.Add(key); }
 		public static void TouchAt(Vector2 position) { Input.current = new[] { new Touch(position, TouchPhase.Began) }; }
 
-		/// <summary>Runs one frame of 1/60 s.</summary>
-		public static void Frame()
+		/// <summary>Runs one frame of 1/60 s; input (a click) comes after the frame's Starts, before its Updates.</summary>
+		public static void Frame(Action input = null)
 		{
 			frameRunning = true;
 			try
@@ -427,6 +427,7 @@ namespace UnityEngine
 					foreach (Component c in go.components) if (c is Behaviour) all.Add((Behaviour)c);
 				foreach (Behaviour b in all)
 					if (b.awoken && !b.started && b.isActiveAndEnabled) { b.started = true; Send(b, "Start"); }
+				if (input != null) input();
 				foreach (Behaviour b in all)
 					if (b.started && b.isActiveAndEnabled) Send(b, "Update");
 				foreach (Coroutine co in coroutines.ToArray())

@@ -218,7 +218,11 @@ public enum AdMobAdPlacement { BottomCenter }
 
 public static class AdMobAndroid
 {
-	public static void createBanner(AdMobAndroidAd type, AdMobAdPlacement placement) { Debug.Log("[admob] create banner " + type + " at " + placement); }
+	public static void createBanner(AdMobAndroidAd type, AdMobAdPlacement placement)
+	{
+		Debug.Log("[admob] create banner " + type + " at " + placement);
+		if (AdMobAndroidManager.receivedAdEvent != null) AdMobAndroidManager.receivedAdEvent();
+	}
 	public static void destroyBanner() { Debug.Log("[admob] destroy banner"); }
 }
 

@@ -88,6 +88,23 @@ public class BossTests
 	}
 
 	[Fact]
+	public void TheMachineIsHitOnlyWhereItStands()
+	{
+		GameManager gm = AtBoss(GlobalHeader.StageKindOf.Desert);
+		Survive(gm, 6);
+		Boss boss = BossOnTheWeapon(gm, "MachineBoss").GetComponent<Boss>();
+		Play.Do("wait 0.05");
+		Assert.Equal(5, boss.countOfRemainDefence);
+		Survive(gm, 20);
+		BossOnTheWeapon(gm, "MachineBoss");
+		Play.Do("wait 0.05");
+		Assert.Equal(5, boss.countOfRemainDefence);
+		boss.transform.position += new Vector3(400, 0, 0);
+		Play.Do("wait 0.05");
+		Assert.Equal(4, boss.countOfRemainDefence);
+	}
+
+	[Fact]
 	public void AfterTheMysteryStageTheRoundGoesUp()
 	{
 		GameManager gm = AtBoss(GlobalHeader.StageKindOf.Machine);

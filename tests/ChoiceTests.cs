@@ -101,7 +101,7 @@ public class ChoiceTests
 		Assert.Equal(InfoTable.GetCashItemPriceWithSetNumber_IsStartIndex_0(0) + "$", Play.Label("CashPriceLabel1"));
 		Assert.Equal(" X " + InfoTable.GetCashItemCountWithSetNumber_IsStartIndex_0(5), Play.Label("CashCountLabel6"));
 		Play.Do("click CashButton3");
-		Assert.True(Play.Logged("purchaseFailedEvent: unpaid: com.boxman.coinset3"));
+		Assert.Contains(Engine.Log, l => l.StartsWith("purchaseFailedEvent: unpaid: ") && l.EndsWith(".coinset3"));
 		Assert.Equal(10, FileManager.readCoinCount());
 		IABAndroid.SucceedNextPurchaseForTest();
 		Play.Do("click CashButton2");

@@ -122,6 +122,17 @@ public class GameTests
 	}
 
 	[Fact]
+	public void AClickInTheFrameTheGameOverBoxAppears()
+	{
+		GameManager gm = Play.Playing();
+		gm.cp_interfaceGUI.SetEnergybar(500, 10);
+		Play.MonsterBehind(gm);
+		while (Play.Find("GameoverBox(Clone)") == null) Play.Do("wait 0.01");
+		Play.Do("click ContinueNoButton");
+		Assert.Equal("LEVEL : 1", Play.Label("CharacterLabel"));
+	}
+
+	[Fact]
 	public void LevelUp()
 	{
 		GameManager gm = Play.Playing();

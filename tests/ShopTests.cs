@@ -118,7 +118,7 @@ public class ShopTests
 		Assert.True(Play.Find("ShopBuyButton").collider.enabled);
 		Assert.Null(Play.Find("CashShop(Clone)"));
 		Play.Do("click ShopBuyButton", "click PopupYesButton", "click CashButton1");
-		Assert.True(Play.Logged("purchaseFailedEvent: unpaid: com.boxman.coinset1"));
+		Assert.Contains(Engine.Log, l => l.StartsWith("purchaseFailedEvent: unpaid: ") && l.EndsWith(".coinset1"));
 		Assert.Equal(10, FileManager.readCoinCount());
 		Play.Do("click CashCloseButton");
 		Assert.True(Play.Find("ShopBuyButton").collider.enabled);

@@ -111,6 +111,25 @@ public class WaveTests
 	}
 
 	[Theory]
+	[InlineData("GreenOctopus")]
+	[InlineData("RedOctopus")]
+	public void FallingMonstersDropFromAboveTheScreen(string name)
+	{
+		GameManager gm = Play.Playing();
+		Transform c = gm.cp_character.transform;
+		gm.cp_character.speedOfWalk = 0;
+		GameObject o = Object.Instantiate(Resources.Load("Prefabs/Monsters/" + name)) as GameObject;
+		Play.Do("wait 0.02");
+		o.transform.position = new Vector3(c.position.x, 270, -8);
+		Play.Do("wait 1");
+		Assert.True(o.transform.FindChild("Sprite").position.y > 640);
+		Assert.True(o);
+		Assert.Equal("500/500", Play.Label("EnergyLabel"));
+		Play.Do("wait 1.6");
+		Assert.True(!o || Play.Label("EnergyLabel") != "500/500");
+	}
+
+	[Theory]
 	[InlineData("Monsters/GreenHead")]
 	[InlineData("Obstacles/BlackBar")]
 	[InlineData("Bullets/Bullet_Rock")]
