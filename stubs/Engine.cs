@@ -384,9 +384,16 @@ namespace UnityEngine
 						if (c is Collider && ((Collider)c).Live) list.Add((Collider)c);
 			return list;
 		}
+		static bool StartPending(GameObject go)
+		{
+			foreach (Component c in go.components)
+				if (c is Behaviour && ((Behaviour)c).awoken && !((Behaviour)c).started && ((Behaviour)c).isActiveAndEnabled) return true;
+			return false;
+		}
 		static void CheckTriggers()
 		{
 			List<Collider> live = LiveColliders();
+			live.RemoveAll(c => StartPending(c.gameObject) || StartPending(c.transform.root.gameObject)); // Start places it first
 			HashSet<long> now = new HashSet<long>();
 			List<KeyValuePair<Collider, Collider>> entered = new List<KeyValuePair<Collider, Collider>>();
 			for (int i = 0; i < live.Count; i++)

@@ -129,6 +129,17 @@ public class WaveTests
 		Assert.True(!o || Play.Label("EnergyLabel") != "500/500");
 	}
 
+	[Fact]
+	public void AMonsterMadeInAFrameHurtsNobodyBeforeItsStartPlacesIt()
+	{
+		GameManager gm = Play.Playing();
+		gm.cp_character.transform.position = new Vector3(480, 350, gm.cp_character.transform.position.z);
+		GameObject o = null;
+		Engine.Frame(() => o = Object.Instantiate(Resources.Load("Prefabs/Monsters/SnowMungchi")) as GameObject);
+		Assert.False(Play.Logged("Monster Collision!") || Play.Logged("Vibrate"), Play.Tail());
+		Assert.True(o);
+	}
+
 	[Theory]
 	[InlineData("Monsters/GreenHead")]
 	[InlineData("Obstacles/BlackBar")]
