@@ -26,7 +26,8 @@ public static partial class Prefabs
 				b.arrayOfPlantzShields[i] = shield;
 			}
 		}));
-		Engine.RegisterPrefab("Prefabs/Boss/SnowBoss", () => Boss<BossSnow>("SnowBoss", GlobalHeader.BossKindOf.Snow, b =>
+		// BossSnow sets its own kind, so its prefab leaves kindOf as it comes.
+		Engine.RegisterPrefab("Prefabs/Boss/SnowBoss", () => Boss<BossSnow>("SnowBoss", null, b =>
 		{
 			foreach (string clip in new[] { "rest", "throw_snowball", "jump", "landing", "readyjump" })
 				B.Anim(b.gameObject, "anim_boss_snowboss_" + clip, 1, clip == "rest");
@@ -111,12 +112,12 @@ public static partial class Prefabs
 		});
 	}
 
-	static GameObject Boss<T>(string name, GlobalHeader.BossKindOf kind, Action<T> setup, bool rootBox = true) where T : Boss
+	static GameObject Boss<T>(string name, GlobalHeader.BossKindOf? kind, Action<T> setup, bool rootBox = true) where T : Boss
 	{
 		GameObject root = B.GO(name, null, 80, 270, -5);
 		if (rootBox) B.Box(root, 120, 160, "BOSS");
 		T boss = B.Add<T>(root);
-		boss.kindOf = kind;
+		if (kind != null) boss.kindOf = kind.Value;
 		setup(boss);
 		return root;
 	}

@@ -30,7 +30,7 @@ public static partial class Scenes
 		ui.coinSprite = B.Add<UISprite>("CoinSprite", gui);
 		ui.coinAnimation = B.Anim(ui.coinSprite.gameObject, "anim_gui_coin_sprite_scalePingPong", 0.3f, false);
 		ui.coinAnimation.playAutomatically = false;
-		ui.panelCenter = B.Add<UIPanel>("PanelCenter", gui);
+		ui.panelCenter = B.Add<UIPanel>("PanelCenter", gui, 480, 320);
 		ui.anchorForEffectLetter = B.GO("AnchorForEffectLetter", gui);
 		ui.cp_effectLetterLabel = B.Label("EffectLetter", gui);
 		ui.cp_effectLetterLabelForRB = B.Label("EffectLetterRB", gui);

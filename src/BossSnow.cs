@@ -62,6 +62,7 @@ public class BossSnow : Boss {
     void Awake()
     {
         //OWN Information Setting...
+        kindOf = GlobalHeader.BossKindOf.Snow;
         attackPower = InfoTable.GetBossAttackPower(kindOf);
         exp         = InfoTable.GetBossExp(kindOf);
         countOfRemainDefence = InfoTable.GetBossDefenceMaxCount(kindOf);
@@ -108,8 +109,6 @@ public class BossSnow : Boss {
             countOfCallMonsters     = 9;
             countOfRemainDefence = 15;
         }
-
-        kindOf = GlobalHeader.BossKindOf.Snow;
     }
 
     // Use this for initialization

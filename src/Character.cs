@@ -597,6 +597,7 @@ public class Character : MonoBehaviour
 		}
 		catch(Exception e_bounceRightUpper)
 		{
+			Debug.Log(e_bounceRightUpper);
 		}
 	}
 	
@@ -625,9 +626,9 @@ public class Character : MonoBehaviour
 				blinkSequence.Append(blinkIn);
 				blinkSequence.Append(blinkOut);
 				
-				// One blink cycle lasts 0.3 seconds (0.1 delay plus two 0.1 fades), so the loop
-				// count covers the invulnerable time; e.g. 1.0 second gives 1 + 3 = 4 loops.
-				blinkSequence.loops = 1 + (int)(_time/0.3f);
+				// One blink cycle lasts 0.5 seconds (0.1 delay, 0.1 fade, 0.2 delay, 0.1 fade), so
+				// the loop count covers the invulnerable time; e.g. 1.0 second gives 1 + 2 = 3 loops.
+				blinkSequence.loops = 1 + (int)(_time/0.5f);
 				blinkSequence.Play();
 			}
 			
@@ -639,6 +640,7 @@ public class Character : MonoBehaviour
 		}
 		catch(Exception e_mujukBlinkStateWithTime)
 		{
+			Debug.Log(e_mujukBlinkStateWithTime);
 		}
 		
 	}
@@ -779,6 +781,7 @@ public class Character : MonoBehaviour
 			// and each removes only its own share; e.g. 160 + 100 + 200 = 460 with both active.
 			speedOfWalk = speedOfWalk + ADDED_SPEEDPORTION_SPEED;
 			OWN_animation["anim_character_onehand_walk"].speed = 2;
+			OWN_animation["anim_character_twohand_walk"].speed = 2;
 			speedPortion.transform.renderer.enabled = true;
 			CancelInvoke("Callback_FinishSpeedUpTime");
 			Invoke ("Callback_FinishSpeedUpTime", 60);
@@ -792,6 +795,7 @@ public class Character : MonoBehaviour
 		isFeverTime = true;
 		speedOfWalk = speedOfWalk + ADDED_FEVERTIME_SPEED;
 		OWN_animation["anim_character_onehand_walk"].speed = 2;
+		OWN_animation["anim_character_twohand_walk"].speed = 2;
 	}
 
 	public void SpeedNormalForSpeedPortion()
@@ -801,6 +805,7 @@ public class Character : MonoBehaviour
 		if (isFeverTime == false)
 		{
 			OWN_animation["anim_character_onehand_walk"].speed = 1;
+			OWN_animation["anim_character_twohand_walk"].speed = 1;
 		}
 		speedPortion.transform.renderer.enabled = false;
 		isSpeedPortionState = false;
@@ -814,6 +819,7 @@ public class Character : MonoBehaviour
 		if (isSpeedPortionState == false)
 		{
 			OWN_animation["anim_character_onehand_walk"].speed = 1;
+			OWN_animation["anim_character_twohand_walk"].speed = 1;
 		}
 	}
 
@@ -834,6 +840,7 @@ public class Character : MonoBehaviour
 		}
 		catch(Exception e_callback_AfterFinishMujukBlinkTime)
 		{
+			Debug.Log(e_callback_AfterFinishMujukBlinkTime);
 		}
 	}
 
@@ -871,6 +878,7 @@ public class Character : MonoBehaviour
 		}
 		catch(Exception e_callback_FinishStunTime)
 		{
+			Debug.Log(e_callback_FinishStunTime);
 		}
 	}
 }

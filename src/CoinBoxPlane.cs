@@ -32,8 +32,9 @@ public class CoinBoxPlane : MonoBehaviour {
 		
 		
 		int i = 0;
+		int countOfCoins = Random.Range(5,15);
 		GameObject coinObj;
-		while(i < Random.Range(5,15)){
+		while(i < countOfCoins){
 			coinObj = Instantiate(Resources.Load("Prefabs/Coin/Coin"), new Vector3(cp_animatedCoinBox.transform.position.x+Random.Range(-5,5), 270, -6), Quaternion.identity) as GameObject;
 			iTween.MoveBy(coinObj, new Vector3(Random.Range(-300,300),0,0), 1.0f);
 			cp_gameManager.cp_soundManagerEffect.CoinAppear();

@@ -144,7 +144,8 @@ public class DoongDoongAndFollowCharacter : Monster {
     void OnDestroy()
     {
         // Killing by gameObject stops tweens whose target is this object; the bobbing tween
-        // targets the transform.
+        // targets the transform, so that is killed too.
         HOTween.Kill(this.gameObject);
+        HOTween.Kill(OWN_transform);
     }
 }

@@ -199,4 +199,11 @@ public class DoongDoongFollowCharactSpawnLegFish : Monster
     }
 
 
+    void OnDestroy()
+    {
+        // The bobbing tween targets the transform, which Monster's cleanup by gameObject misses.
+        HOTween.Kill(OWN_transform);
+    }
+
+
 }

@@ -38,6 +38,7 @@ public class GameManager : MonoBehaviour
 	bool isComboApplying = false;
 	GameObject mainCamera;
 	MyShared share;
+	bool isMyScoreLoading = false;
 	
 	
 	void OnEnable ()
@@ -153,6 +154,10 @@ public class GameManager : MonoBehaviour
 	/////////////////////
 	private void MyScoresLoaded( int a_StatusCode, List<GoogleLeaderboard> a_Leaderboards, List<GoogleLeaderboardScore> a_Scores, int a_MoreResultsIndex )
 	{
+		// Takes only the answer to the player-centered load that gameOver asks for.
+		if( !isMyScoreLoading )
+			return;
+		isMyScoreLoading = false;
 		if( a_Scores == null || a_Scores.Count == 0 )
 			return;
 		Debug.Log( "Just receieved [" + a_Scores.Count + "] scores! My score is [" + a_Scores[0].GetDisplayScore() + "] with a rank of [" + a_Scores[0].GetDisplayRank() + "]" );
@@ -164,6 +169,8 @@ public class GameManager : MonoBehaviour
 	private void OnPlayersLoaded( int a_statusCode, List<GooglePlayer> _playerList )
 	{
 		Debug.Log("OnPlayersLoaded number:" + a_statusCode);
+		if( _playerList == null )
+			return;
 
 		for(int i = 0; i<_playerList.Count; ++i){
 			GooglePlayer player_ = _playerList[i];
@@ -196,6 +203,8 @@ public class GameManager : MonoBehaviour
 	private void OnGamesLoaded( int a_StatusCode, List<GoogleGame> a_Games )
 	{
 		Debug.Log( "OnGamesLoaded with status [" + a_StatusCode + "], [" + ( a_Games == null ? 0 : a_Games.Count ) + "] games." );
+		if( a_Games == null )
+			return;
 		
 		string gamesStr = "Games:";
 		foreach( GoogleGame game in a_Games )
@@ -214,6 +223,9 @@ public class GameManager : MonoBehaviour
 			Debug.Log("스코어정보들을받아왔지만 게임오버상태가아니다" + share.stateOfGame);
 			return;
 		}
+		// The player-centered answer is for MyScoresLoaded, not the board.
+		if(isMyScoreLoading || a_Scores == null)
+			return;
 		cp_rankingBoard.gameObject.SetActive(true);
 		cp_rankingBoard.DeleteAllRankInfo();
 		foreach( GoogleLeaderboardScore score_info_ in a_Scores){
@@ -235,6 +247,8 @@ public class GameManager : MonoBehaviour
 	private void OnLeaderboardMetadataLoaded( int a_StatusCode, List<GoogleLeaderboard> a_Leaderboards )
 	{
 		Debug.Log( "OnLeaderboardMetadataLoaded with status [" + a_StatusCode + "], [" + ( a_Leaderboards == null ? 0 : a_Leaderboards.Count ) + "] leaderboards" );
+		if( a_Leaderboards == null )
+			return;
 		
 		string leaderboardsStr = "Leaderboards:";
 		foreach( GoogleLeaderboard leaderboard in a_Leaderboards )
@@ -254,6 +268,8 @@ public class GameManager : MonoBehaviour
 	private void OnAchievementsLoaded( int a_StatusCode, List<GoogleAchievement> a_Achievements )
 	{
 		Debug.Log( "OnAchievementsLoaded with status [" + a_StatusCode + "], [" + ( a_Achievements == null ? 0 : a_Achievements.Count ) + "] achievements" );
+		if( a_Achievements == null )
+			return;
 		
 		string achievementsStr = "Achievements:";
 		foreach( GoogleAchievement achievement in a_Achievements )
@@ -396,6 +412,7 @@ public class GameManager : MonoBehaviour
 		
 		if(GoogleGamesBinding.GetIsSignedIn())
 		{
+			isMyScoreLoading = true;
 			GoogleGamesBinding.DoLoadPlayerCenteredScores("YOUR_LEADERBOARD_ID", GoogleGamesBinding.TimeSpan.ALL_TIME, GoogleGamesBinding.LeaderboardCollection.PUBLIC, 1, false);
 		}
 		
@@ -1363,6 +1380,9 @@ public class GameManager : MonoBehaviour
 	{
 		
 		cp_soundManagerEffect.ButtonClick1();
+		FileManager.writeMonsterKillCount( monsterKillCountTotal );
+		FileManager.writeBossKillCount( bossKillCountTotal );
+		FileManager.writeCoinCount(countOfHaveCoins);
 		Time.timeScale = 1;
 		MyShared.shared().rotationStageCount = 1;
 		MyShared.shared().stageKindOf = GlobalHeader.StageKindOf.None;

@@ -166,7 +166,7 @@ public class InfoTable : MonoBehaviour
 	public static void SettingCharacterProperties(Character _cp_character, Box _cp_box)
 	{// 캐릭타입과 박스의 타입에 따른 캐릭터의 능력세팅
 
-		_cp_character.expNextLevelNeedValue = expNeedValueInfoTable[_cp_character.levelOfCharacter+1];
+		_cp_character.expNextLevelNeedValue = GetNextNeedExp(_cp_character.levelOfCharacter+1);
 		_cp_character.energyMax=500+(_cp_box.levelOfEnergy-1)*150;
 		_cp_character.speedOfWalk=160.0f+(_cp_box.levelOfSpeed-1)*40;
 		_cp_character.defence=_cp_box.levelOfDefense;

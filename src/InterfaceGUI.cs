@@ -521,9 +521,12 @@ public class InterfaceGUI : MonoBehaviour {
         cp_Label.text = _message;
 
 
-        // Position and scale are not reset after parenting, so the label keeps what it had at
-        // instantiation.
+        // The prefab's own position and scale are kept as local values under the panel.
+        Vector3 prefabPosition = uiPrefab.transform.localPosition;
+        Vector3 prefabScale = uiPrefab.transform.localScale;
         uiPrefab.transform.parent = anchorCautionMessage.transform;
+        uiPrefab.transform.localPosition = prefabPosition;
+        uiPrefab.transform.localScale = prefabScale;
 
         // The label removes itself after 5 s, with no call needed.
         Destroy(uiPrefab, 5.0f);

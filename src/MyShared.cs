@@ -27,6 +27,11 @@ public class MyShared : MonoBehaviour
 		EtceteraAndroidManager.alertButtonClickedEvent += alertButtonClickedEvent;
 	}
 
+	public void OnDisable()
+	{
+		EtceteraAndroidManager.alertButtonClickedEvent -= alertButtonClickedEvent;
+	}
+
 
 	#region 핸들러 메소드
 	private void alertButtonClickedEvent( string positiveButton )

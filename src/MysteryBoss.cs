@@ -39,6 +39,7 @@ public class MysteryBoss : Boss
 	public int countOfBulletOfCenter;
 	
 	StateOfMysteryBoss stateOf = StateOfMysteryBoss.LT;
+	bool isAppearFinished = false;
 	
 	GameManager 		cp_gameManager;
 	
@@ -204,6 +205,7 @@ public class MysteryBoss : Boss
 		cp_gameManager.cp_soundManagerEffect.MysteryBossDisappear();
 		
 		yield return new WaitForSeconds (2);
+		isAppearFinished = true;
 		// Started by name so StopCoroutine("ChangeState") in receiveAttack can stop it.
 		StartCoroutine ("ChangeState", StateOfMysteryBoss.LT);
 	}
@@ -442,7 +444,7 @@ public class MysteryBoss : Boss
 	
 	/// <summary>
 	/// A hit hides whichever shadow is active, plays the kill effect 40 units above it, and cancels
-	/// the running round before choosing a new one.
+	/// the running round before choosing a new one; during the entrance, Start launches the first.
 	/// </summary>
 	public override void receiveAttack ()
 	{
@@ -472,7 +474,7 @@ public class MysteryBoss : Boss
 		if (countOfRemainDefence <= 0) {
 			//사망
 		} 
-		else {
+		else if (isAppearFinished) {
 			NextAttackChoice();
 		}
 	}

@@ -431,7 +431,7 @@ public class PumpingMachine : MonoBehaviour {
 			RegisterPump(PumpingKindOf.GreenWorm, 150, 170, 4, "GreenWorm1");
 			RegisterPump(PumpingKindOf.FlySlime, 145, 170, 2.5f, "FlySlime2");
 			
-			RegisterPump(PumpingKindOf.ToothGolem, 175, 200, 5, "RedOctopus1");
+			RegisterPump(PumpingKindOf.RedOctopus, 175, 200, 5, "RedOctopus1");
 			RegisterPump(PumpingKindOf.RedHead, 175, 200, 20, "RedHead1`");
 
 			RegisterPump(PumpingKindOf.FlyZombie, 33, 200, 20, "FlyZombie_Continue1");
@@ -581,7 +581,7 @@ public class PumpingMachine : MonoBehaviour {
 			RegisterPump(PumpingKindOf.RedHead, 100, 130, 10, "RedHead1");
 			RegisterPump(PumpingKindOf.FlySlime, 100, 130, 7, "FlySlime2");
 			
-			RegisterPump(PumpingKindOf.RedHead, 135, 165, 5, "CrazyDog1");
+			RegisterPump(PumpingKindOf.CrazyDog, 135, 165, 5, "CrazyDog1");
 			RegisterPump(PumpingKindOf.DrillMan, 135, 165, 4, "DrillMan2");
 			
 			RegisterPump(PumpingKindOf.RedOctopus, 170, 200, 1.5f, "RedOctopus1");

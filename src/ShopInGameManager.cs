@@ -256,9 +256,10 @@ public class ShopInGameManager : MonoBehaviour {
 			// 소유골드양이 상품의 가격보다 많으면 
 			this.delegateObj.SendMessage("delegate_ShopInGameManager_SuccessBuyItem", this.selectedItemListKindOf);
 			
-			// After a purchase the row is destroyed, so each row can be bought once per shop
-			// opening.
+			// After a purchase the row is destroyed and the selection cleared, so each row can be
+			// bought once per shop opening.
 			Destroy(this.selectedItemListBtnObj);
+			this.selectedItemListKindOf = GlobalHeader.ItemShopInGameKindOf.None;
 		}		
 	}
 	

@@ -89,8 +89,9 @@ public class Title : MonoBehaviour
 	private void OnGamesLoaded( int a_StatusCode, List<GoogleGame> a_Games )
 	{
 		Debug.Log("OnGamesLoaded with status ["+a_StatusCode+"], ["+(a_Games == null ? 0 : a_Games.Count)+"] games.");
+		if(a_Games == null)
+			return;
 		string _properties = "Games:";
-		// The count above guards null but this loop does not, so a null list throws here.
 		foreach( GoogleGame property in a_Games )
 		{
 			_properties += "\n"+property.GetDisplayName()+" - "+property.GetDeveloperName()+" - "+property.GetApplicationId();
@@ -104,6 +105,8 @@ public class Title : MonoBehaviour
 	private void OnLeaderboardScoresLoaded( int a_StatusCode, List<GoogleLeaderboard> a_Leaderboards, List<GoogleLeaderboardScore> a_Scores, int a_LoadMoreScoresIndex )
 	{
 		Debug.Log("OnLeaderboardScoresLoaded with status ["+a_StatusCode+"], ["+(a_Leaderboards == null ? 0 : a_Leaderboards.Count)+"] leaderboards, and ["+(a_Scores == null ? 0 : a_Scores.Count)+"] scores. With load more scores index ["+a_LoadMoreScoresIndex+"].");
+		if(a_Leaderboards == null || a_Scores == null)
+			return;
 
 		string _properties = "Leaderboards:";
 		foreach( GoogleLeaderboard property in a_Leaderboards )
@@ -158,6 +161,8 @@ public class Title : MonoBehaviour
 	private void OnLeaderboardMetadataLoaded( int a_StatusCode, List<GoogleLeaderboard> a_Leaderboards )
 	{
 		Debug.Log("OnLeaderboardMetadataLoaded with status ["+a_StatusCode+"], ["+(a_Leaderboards == null ? 0 : a_Leaderboards.Count)+"] leaderboards");
+		if(a_Leaderboards == null)
+			return;
 		string _info = "Leaderboards:";
 		foreach( GoogleLeaderboard property in a_Leaderboards )
 		{
@@ -174,6 +179,8 @@ public class Title : MonoBehaviour
 	private void OnAchievementsLoaded( int a_StatusCode, List<GoogleAchievement> a_Achievements )
 	{
 		Debug.Log("OnAchievementsLoaded with status ["+a_StatusCode+"], ["+(a_Achievements == null ? 0 : a_Achievements.Count)+"] achievements");
+		if(a_Achievements == null)
+			return;
 		string s = "Achievements:";
 		foreach( GoogleAchievement achievement in a_Achievements )
 		{
@@ -239,6 +246,12 @@ public class Title : MonoBehaviour
 		{
 			soundButtonBackground_Android.color = new Color(1, 1, 1, 0.3f);
 			soundButtonBackground_iPhone.color = new Color(1, 1, 1, 0.3f);
+		}
+		// Vibration off shows alpha 0.2, as PushedVibrationButton sets it.
+		if(_share.isVibrateUse == false)
+		{
+			vibrationButtonBackground_Android.color = new Color(1, 1, 1, 0.2f);
+			vibrationButtonBackground_iPhone.color = new Color(1, 1, 1, 0.2f);
 		}
 		//-------------------------
 		

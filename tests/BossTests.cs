@@ -34,7 +34,8 @@ public class BossTests
 		Survive(gm, 3);
 		Assert.True(Play.Logged("plays once alarm"), Play.Tail());
 		Assert.True(Play.Logged("plays boss_music"));
-		Assert.NotNull(Play.Find(boss + "(Clone)"));
+		Boss cp = Play.Find(boss + "(Clone)").GetComponent<Boss>();
+		Assert.Equal(InfoTable.GetBossExp(cp.kindOf), cp.exp);
 		bool seen = false;
 		for (int i = 0; i < 40 && !seen; i++) { Survive(gm, 1); seen = Engine.AllObjects().Any(o => o.name == attack + "(Clone)" && o.activeInHierarchy); }
 		Assert.True(seen, attack + "\n" + Play.Tail());
@@ -117,6 +118,22 @@ public class BossTests
 		Assert.Equal(2, MyShared.shared().rotationStageCount);
 		Assert.Equal(GlobalHeader.StageKindOf.Forest, MyShared.shared().stageKindOf);
 		Assert.NotNull(Play.Find("MessageDifficultyUp(Clone)"));
+	}
+
+	[Fact]
+	public void AHitDuringTheMysteryEntranceStartsNoSecondRound()
+	{
+		GameManager gm = AtBoss(GlobalHeader.StageKindOf.Machine);
+		for (int i = 0; i < 100 && Play.Find("MysteryBoss(Clone)") == null; i++) Play.Do("wait 0.1");
+		Survive(gm, 5);
+		GameObject boss = BossOnTheWeapon(gm, "MysteryBoss");
+		Play.Do("wait 0.05");
+		boss.transform.position = new Vector3(0, 0, -5);
+		Assert.True(Play.Logged("plays once monsterKill"));
+		Survive(gm, 3);
+		Assert.DoesNotContain(Engine.AllObjects(), o => o.name == "WhiteCircle(Clone)");
+		Survive(gm, 2);
+		Assert.Contains(Engine.AllObjects(), o => o.name == "WhiteCircle(Clone)");
 	}
 
 	[Fact]

@@ -21,6 +21,7 @@ public class GameTests
 		Assert.NotNull(Play.Find("MessageWhenGameStart(Clone)"));
 		Play.Do("wait 3");
 		Assert.Equal("SAVED GAME", Play.Label("CautionLabel(Clone)"));
+		Assert.Equal(Vector3.zero, Play.Find("CautionLabel(Clone)").transform.localPosition);
 		Play.Do("wait 0.3");
 		Assert.InRange(Play.Find("TutorialPanel").GetComponent<UIPanel>().alpha, 0.5f, 0.8f);
 		Play.Do("wait 0.7");

@@ -115,8 +115,12 @@ public class RankingTests
 		Assert.Equal("2", Play.Label("RankLevel1"));
 		Assert.Equal(0, gm.cp_rankingBoard.transform.localPosition.x, 1);
 		Assert.Equal(-270, GameObject.FindWithTag("GAMEOVERBOX").transform.localPosition.x, 1);
+		// The player-centered answer gives my rank, the top scores fill the board; neither takes the other.
+		Assert.Equal(1, Play.Count("Just receieved"));
+		Assert.Equal(1, Play.Count("name : Player"));
 		Play.Do("click FriendsCheckbox");
 		Assert.True(Play.Logged("[games] load top scores of YOUR_LEADERBOARD_ID (FRIENDS)"));
+		Assert.Equal(1, Play.Count("Just receieved"));
 		Play.Do("click ContinueNoButton", "click GameoverRankingButton");
 		Assert.True(Play.Logged("[games] show all leaderboards"));
 		FileManager.writeCoinCount(1000);

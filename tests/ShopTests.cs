@@ -60,7 +60,8 @@ public class ShopTests
 		foreach (var buy in new[] { ("CutterKnife", GlobalHeader.ItemShopInGameKindOf.CutterKnife), ("SpeedPortion", GlobalHeader.ItemShopInGameKindOf.SpeedPortion),
 			("Bomb", GlobalHeader.ItemShopInGameKindOf.Bomb), ("EnergyShield", GlobalHeader.ItemShopInGameKindOf.EnergyShield), ("SpikeShoes", GlobalHeader.ItemShopInGameKindOf.SpikeShoes) })
 		{
-			Play.Do("click ItemList" + buy.Item1, "click ShopBuyButton");
+			// A second press with no new row chosen buys nothing more.
+			Play.Do("click ItemList" + buy.Item1, "click ShopBuyButton", "click ShopBuyButton");
 			spent += InfoTable.GetItemPriceShopInGame(buy.Item2);
 			Assert.Null(Play.Find("ItemList" + buy.Item1 + "(Clone)"));
 		}
