@@ -87,8 +87,8 @@ public class BossPlantz : Boss {
 
 
         //Setting Reference...
-        OWN_transform   = ((Component)this).transform;
-        OWN_animation   = ((Component)this).animation;
+        OWN_transform   = this.transform;
+        OWN_animation   = this.animation;
 
         //비활성화.
         bodyObj.SetActive    (false);
@@ -107,9 +107,9 @@ public class BossPlantz : Boss {
         cp_gameManager.cp_soundManagerEffect.Earthquake();
 
         //Instantiate Particle Effect...(Position계산)
-        Instantiate(Resources.Load("Prefabs/Effects/Effect_Plantz_Appear_Particle"), new Vector3(((Component)this).transform.position.x - 15.0f, ((Component)this).transform.position.y, -15.0f), Quaternion.identity);
-        Instantiate(Resources.Load("Prefabs/Effects/Effect_Plantz_Appear_Particle"), new Vector3(((Component)this).transform.position.x, ((Component)this).transform.position.y, -15.0f), Quaternion.identity);
-        Instantiate(Resources.Load("Prefabs/Effects/Effect_Plantz_Appear_Particle"), new Vector3(((Component)this).transform.position.x + 15.0f, ((Component)this).transform.position.y, -15.0f), Quaternion.identity);
+        Instantiate(Resources.Load("Prefabs/Effects/Effect_Plantz_Appear_Particle"), new Vector3(this.transform.position.x - 15.0f, this.transform.position.y, -15.0f), Quaternion.identity);
+        Instantiate(Resources.Load("Prefabs/Effects/Effect_Plantz_Appear_Particle"), new Vector3(this.transform.position.x, this.transform.position.y, -15.0f), Quaternion.identity);
+        Instantiate(Resources.Load("Prefabs/Effects/Effect_Plantz_Appear_Particle"), new Vector3(this.transform.position.x + 15.0f, this.transform.position.y, -15.0f), Quaternion.identity);
 
         //Wait...
         yield return new WaitForSeconds(1.2f);
@@ -180,7 +180,7 @@ public class BossPlantz : Boss {
 
         //Object Instantiate...
         GameObject firstObj     = (GameObject)Instantiate(Resources.Load("Prefabs/Bullets/Bullet_Seed"), 
-                                                          new Vector3(((Component)this).transform.position.x + 20.0f, ((Component)this).transform.position.y + 130.0f, -8.0f), 
+                                                          new Vector3(this.transform.position.x + 20.0f, this.transform.position.y + 130.0f, -8.0f), 
                                                           Quaternion.identity);
         Bullet_Seed firstComp    = firstObj.GetComponent<Bullet_Seed>();
         // The first seed always targets x 150 to 279, because int Random.Range excludes the max.
@@ -193,7 +193,7 @@ public class BossPlantz : Boss {
         {
             //Object Instantiate...
             GameObject obj     = (GameObject)Instantiate(Resources.Load("Prefabs/Bullets/Bullet_Seed"), 
-                                                         new Vector3(((Component)this).transform.position.x + 20.0f, ((Component)this).transform.position.y + 130.0f, -8.0f), 
+                                                         new Vector3(this.transform.position.x + 20.0f, this.transform.position.y + 130.0f, -8.0f), 
                                                          Quaternion.identity);
             Bullet_Seed Comp    = obj.GetComponent<Bullet_Seed>();
             Comp.ShootSeed(new Vector3(Random.Range(150, 930), 270.0f, -8.0f), speedOfSeedBullet);

@@ -118,7 +118,7 @@ public class BossSnow : Boss {
         bodyObj.SetActive(false);
         gameManagerObj = GameObject.FindWithTag("GAMEMANAGER");
         cp_gameManager = GameManager.GetGameManager_cp();
-        OWN_transform = ((Component)this).transform;
+        OWN_transform = this.transform;
         // Captured before any tween moves the boss; LiesDown and Mujuk_IceBody place it relative
         // to this.
         originalPos = OWN_transform.position;
@@ -128,9 +128,9 @@ public class BossSnow : Boss {
         hashAppearBaby.Add("x", 370);
         hashAppearBaby.Add("time", 5);
         hashAppearBaby.Add("easetype", iTween.EaseType.linear);
-        iTween.MoveBy(((Component)cp_baby1).gameObject, hashAppearBaby);
-        iTween.MoveBy(((Component)cp_baby2).gameObject, hashAppearBaby);
-        iTween.MoveBy(((Component)cp_baby3).gameObject, hashAppearBaby);
+        iTween.MoveBy(cp_baby1.gameObject, hashAppearBaby);
+        iTween.MoveBy(cp_baby2.gameObject, hashAppearBaby);
+        iTween.MoveBy(cp_baby3.gameObject, hashAppearBaby);
         // Waits 1 s past the 5 s walk-in so the babies have stopped before they play.
         yield return new WaitForSeconds(6.0f);
 
@@ -146,18 +146,18 @@ public class BossSnow : Boss {
         Hashtable hashFlyBaby = new Hashtable();
         // All three babies head to one point, baby2's local position raised 150, so they converge
         // as they rise.
-        hashFlyBaby.Add("position", new Vector3(((Component)cp_baby2).transform.localPosition.x,((Component)cp_baby2).transform.localPosition.y + 150.0f,((Component)cp_baby2).transform.localPosition.z));
+        hashFlyBaby.Add("position", new Vector3(cp_baby2.transform.localPosition.x,cp_baby2.transform.localPosition.y + 150.0f,cp_baby2.transform.localPosition.z));
         hashFlyBaby.Add("islocal",true);
         hashFlyBaby.Add("time", 2.0f);
-        iTween.MoveTo(((Component)cp_baby1).gameObject , hashFlyBaby);
-        iTween.MoveTo(((Component)cp_baby2).gameObject , hashFlyBaby);
-        iTween.MoveTo(((Component)cp_baby3).gameObject , hashFlyBaby);
+        iTween.MoveTo(cp_baby1.gameObject , hashFlyBaby);
+        iTween.MoveTo(cp_baby2.gameObject , hashFlyBaby);
+        iTween.MoveTo(cp_baby3.gameObject , hashFlyBaby);
         //Wait...
         yield return new WaitForSeconds(2.5f);
         // Destroyed 0.5 s after the 2 s flight ends.
-        Destroy(((Component)cp_baby1).gameObject);
-        Destroy(((Component)cp_baby2).gameObject);
-        Destroy(((Component)cp_baby3).gameObject);
+        Destroy(cp_baby1.gameObject);
+        Destroy(cp_baby2.gameObject);
+        Destroy(cp_baby3.gameObject);
 
         //Active가 Setting되어 있는 Boss지연시간동안 Effect파티클이 재생되며 Appear Animation Start
         effectAppearBossObj.SetActive(true);
@@ -180,8 +180,8 @@ public class BossSnow : Boss {
     public void ChangeState(StateOfBossSnow _state)
     {
         //Inspector눈 setting
-        ((Component)eyeSprite).gameObject.SetActive(true);
-        ((Component)eyeSprite2).gameObject.SetActive(false);
+        eyeSprite.gameObject.SetActive(true);
+        eyeSprite2.gameObject.SetActive(false);
         // Every state starts from the default eye look. The CancelInvoke below drops every pending
         // Invoke, so a state entered early discards the previous state's timer.
         eyeSprite.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
@@ -255,8 +255,8 @@ public class BossSnow : Boss {
             OWN_animation.Stop();
 
             //Eye Hide
-            ((Component)eyeSprite).gameObject.SetActive(false);
-            ((Component)eyeSprite2).gameObject.SetActive(true);
+            eyeSprite.gameObject.SetActive(false);
+            eyeSprite2.gameObject.SetActive(true);
 
             //눔어서 울먹인다.
             OWN_transform.rotation = Quaternion.Euler(0.0f, 0.0f, 90.0f); 
@@ -309,9 +309,9 @@ public class BossSnow : Boss {
         for(int i=0; i<countOfCallMonsters; i++)
         {
             //Object Instantiate...
-            GameObject obj = (GameObject)Instantiate(Resources.Load("Prefabs/Monsters/SnowMungchi"), 
-                                                     new Vector3(Random.Range(100, 930), 270.0f, -8.0f), 
-                                                     Quaternion.identity);
+            Instantiate(Resources.Load("Prefabs/Monsters/SnowMungchi"), 
+                        new Vector3(Random.Range(100, 930), 270.0f, -8.0f), 
+                        Quaternion.identity);
         }
     }
 

@@ -52,7 +52,7 @@ public class Character : MonoBehaviour
 
 	private Character cp_character;
 
-	public Character.DirectionCharacter direction = Character.DirectionCharacter.Left;
+	public DirectionCharacter direction = DirectionCharacter.Left;
 
 	public float speedOfJump = 700f;
 
@@ -60,13 +60,13 @@ public class Character : MonoBehaviour
 
 	public float gravity = 700f;
 
-	public float speedOfWalk = 160f;
+	public float speedOfWalk = GlobalHeader.GLOBAL_BASE_SPEED_CHARACTER;
 
 	public float bounceGaroPower;
 
 	public float bounceSeroPower;
 
-	private Character.DirectionCharacter prevDirectionBecauseStun;
+	private DirectionCharacter prevDirectionBecauseStun;
 
 	public tk2dSprite speedPortion;
 
@@ -80,9 +80,9 @@ public class Character : MonoBehaviour
 
 	public int levelOfCharacter = 1;
 
-	public Character.JumpState jumpState;
+	public JumpState jumpState;
 
-	public Character.StateOfCharacter stateOfCharacter;
+	public StateOfCharacter stateOfCharacter;
 
 	public bool isEquipSpikeShoes;
 
@@ -123,14 +123,14 @@ public class Character : MonoBehaviour
 		originalPos = transform.position;
 
 		// The character stays still until startMoveCharacter is called.
-		direction = Character.DirectionCharacter.Stop;
+		direction = DirectionCharacter.Stop;
 
 		cp_character = GetComponent<Character>();
 		cp_gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();
 
-		speedOfWalk = 160f;
+		speedOfWalk = GlobalHeader.GLOBAL_BASE_SPEED_CHARACTER;
 
-		energyMax = 500;
+		energyMax = GlobalHeader.GLOBAL_BASE_ENERGY_AMOUNT;
 
 		isEquipSpikeShoes = false;
 
@@ -157,7 +157,7 @@ public class Character : MonoBehaviour
 
 		if  (share.isBecauseUnusualPowerExitProgressing == true)
 		{
-			share.boxKindOf = (GlobalHeader.BoxKindOf)FileManager.ReadUnusualPowerExitBoxKindOf();;
+			share.boxKindOf = (GlobalHeader.BoxKindOf)FileManager.ReadUnusualPowerExitBoxKindOf();
 		}
 
 		string path = string.Empty;
@@ -228,11 +228,10 @@ public class Character : MonoBehaviour
 
 		// The box is created from the prefab matching the chosen box kind and attached to the
 		// BoxAnchor child at its origin.
-		GameObject tmpBox = Instantiate(Resources.Load(path), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+		OWN_box = Instantiate(Resources.Load(path), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
 		Transform boxAnchor = transform.FindChild("BoxAnchor");
-		tmpBox.transform.parent = boxAnchor;
-		tmpBox.transform.localPosition = Vector3.zero;
-		OWN_box = tmpBox;
+		OWN_box.transform.parent = boxAnchor;
+		OWN_box.transform.localPosition = Vector3.zero;
 		cp_box = OWN_box.GetComponent<Box>();
 
 		if (share.isBecauseUnusualPowerExitProgressing == true)
@@ -280,11 +279,11 @@ public class Character : MonoBehaviour
 			// Walk Motion
 			{
 				float distance = Time.deltaTime * speedOfWalk;
-				if (this.direction == Character.DirectionCharacter.Left)
+				if (this.direction == DirectionCharacter.Left)
 				{
 					multiplierGaroSpeed = multiplierGaroSpeed - distance;
 				}
-				else if (this.direction == Character.DirectionCharacter.Right)
+				else if (this.direction == DirectionCharacter.Right)
 				{
 					multiplierGaroSpeed = multiplierGaroSpeed + distance;
 				}
@@ -294,7 +293,7 @@ public class Character : MonoBehaviour
 			// Jump Motion
 			{
 				float distance = Time.deltaTime * speedOfJump;
-				if (this.jumpState == Character.JumpState.Up)
+				if (this.jumpState == JumpState.Up)
 				{
 					multiplierSeroSpeed = multiplierSeroSpeed + distance;
 				}
@@ -324,7 +323,7 @@ public class Character : MonoBehaviour
 
 			// Gravity Motion
 			{
-				if (this.jumpState == Character.JumpState.AirFly)
+				if (this.jumpState == JumpState.AirFly)
 				{
 					float distance = Time.deltaTime * gravity;
 					multiplierSeroSpeed = multiplierSeroSpeed - distance;
@@ -344,7 +343,7 @@ public class Character : MonoBehaviour
 			// 위치에 의해 캐릭터의 점프 상태를 정의한다.
 			if (OWN_transform.position.y > originalPos.y + heightOfJump)
 			{
-				this.jumpState = Character.JumpState.AirFly;
+				this.jumpState = JumpState.AirFly;
 			}
 
 			// The one-unit tolerance absorbs frame-step overshoot so landing is detected even when
@@ -352,14 +351,14 @@ public class Character : MonoBehaviour
 			// snapped back exactly to the start height.
 			if (OWN_transform.position.y <= originalPos.y + 1) 
 			{
-				this.jumpState = Character.JumpState.Ground;
+				this.jumpState = JumpState.Ground;
 				OWN_transform.position = new Vector3(OWN_transform.position.x, 
 				                                     originalPos.y,
 				                                     OWN_transform.position.z);
 			}
-			else if (jumpState != Character.JumpState.Up)
+			else if (jumpState != JumpState.Up)
 			{
-				jumpState = Character.JumpState.AirFly;
+				jumpState = JumpState.AirFly;
 			}
 		}
 		catch(Exception e_update)
@@ -410,8 +409,6 @@ public class Character : MonoBehaviour
 			if (_other.tag == "OBSTACLE")
 			{
 				Transform parent = _other.transform.root;
-				Monster monsterScript = parent.GetComponent<Monster>();
-				
 				cp_gameManager.SendMessage("OnCharacterCollisionWithObstacles", parent.gameObject);
 			}
 			
@@ -419,8 +416,6 @@ public class Character : MonoBehaviour
 			if (_other.tag == "BULLET")
 			{
 				Transform parent = _other.transform.root;
-				Bullet bulletScript = parent.GetComponent<Bullet>();
-				
 				cp_gameManager.SendMessage("OnCharacterCollisionWithBullet", parent.gameObject);
 			}
 
@@ -462,8 +457,8 @@ public class Character : MonoBehaviour
 
 	public void leftMove()
 	{
-		this.stateOfCharacter = Character.StateOfCharacter.Walkking;
-		this.direction = Character.DirectionCharacter.Left;
+		this.stateOfCharacter = StateOfCharacter.Walkking;
+		this.direction = DirectionCharacter.Left;
 		if (this.kindOf == GlobalHeader.CharacterType.OneHandAttack)
 		{
 			OWN_animation.CrossFade("anim_character_onehand_walk");
@@ -482,8 +477,8 @@ public class Character : MonoBehaviour
 
 	public void rightMove()
 	{
-		this.direction = Character.DirectionCharacter.Right;
-		this.stateOfCharacter = Character.StateOfCharacter.Walkking;
+		this.direction = DirectionCharacter.Right;
+		this.stateOfCharacter = StateOfCharacter.Walkking;
 		if (this.kindOf == GlobalHeader.CharacterType.OneHandAttack)
 		{
 			OWN_animation.CrossFade("anim_character_onehand_walk");
@@ -500,22 +495,22 @@ public class Character : MonoBehaviour
 
 	public void stopMove()
 	{
-		this.stateOfCharacter = Character.StateOfCharacter.RestWait;
-		this.direction = Character.DirectionCharacter.Stop;
+		this.stateOfCharacter = StateOfCharacter.RestWait;
+		this.direction = DirectionCharacter.Stop;
 		OWN_animation.CrossFade("anim_character_onehand_rest");
 	}
 
 	public void jumpping()
 	{
 		// Only a grounded character can start a jump, so a second press in the air is ignored.
-		if (this.jumpState != Character.JumpState.Ground)
+		if (this.jumpState != JumpState.Ground)
 		{
 			return;
 		}
 		
 		cp_gameManager.cp_soundManagerEffect.Jump();
 
-		this.jumpState = Character.JumpState.Up;
+		this.jumpState = JumpState.Up;
 	}
 
 	public void stun()
@@ -523,8 +518,8 @@ public class Character : MonoBehaviour
 		cp_stuneffect.gameObject.SetActive(true);
 		// Remembered so walking resumes in the same direction once the stun ends.
 		prevDirectionBecauseStun = direction;
-		this.stateOfCharacter = Character.StateOfCharacter.Stun;
-		this.direction = Character.DirectionCharacter.Stop;
+		this.stateOfCharacter = StateOfCharacter.Stun;
+		this.direction = DirectionCharacter.Stop;
 		OWN_animation.Play("anim_character_stun");
 		// Stun lasts three seconds; the pending call is cancelled if a blink starts first.
 		Invoke("Callback_FinishStunTime", 3f);
@@ -544,27 +539,26 @@ public class Character : MonoBehaviour
 	{
 		try
 		{
-			float time = _time;
 			// Left knockback uses a negative horizontal power and right uses positive, while
 			// vertical power is always upward; entering AirFly lets gravity take over once the
 			// push fades.
 			bounceGaroPower = -700f * _multiplyGaroPower;
 			bounceSeroPower = 1700f * _multiplySeroPower;
-			jumpState = Character.JumpState.AirFly;
+			jumpState = JumpState.AirFly;
 			
 			// Both bounce powers are tweened to zero over the given time under fixed ids, which
 			// lets leftMove and rightMove cancel just the horizontal part.
-			Tweener tweener1 = HOTween.To(this, time, new TweenParms().Prop("bounceGaroPower", 0));
+			Tweener tweener1 = HOTween.To(this, _time, new TweenParms().Prop("bounceGaroPower", 0));
 			tweener1.intId = TweenID_GARO_BOUNCE;
 			tweener1.Play();
 			
-			Tweener tweener2 = HOTween.To(this, time, new TweenParms().Prop("bounceSeroPower", 0));
+			Tweener tweener2 = HOTween.To(this, _time, new TweenParms().Prop("bounceSeroPower", 0));
 			tweener2.intId = TweenID_SERO_BOUNCE;
 			tweener2.Play();
 			
 			if (_isMujukState == true)
 			{
-				mujukBlinkStateWithTime(time);
+				mujukBlinkStateWithTime(_time);
 			}
 		}
 		catch(Exception e_bounceLeftUpper)
@@ -577,22 +571,21 @@ public class Character : MonoBehaviour
 	{
 		try
 		{
-			float time = _time;
 			bounceGaroPower = +700f * _multiplyGaroPower;
 			bounceSeroPower = +1700f * _multiplySeroPower;
-			jumpState = Character.JumpState.AirFly;
+			jumpState = JumpState.AirFly;
 			
-			Tweener tweener1 = HOTween.To(this, time, new TweenParms().Prop("bounceGaroPower", 0));
+			Tweener tweener1 = HOTween.To(this, _time, new TweenParms().Prop("bounceGaroPower", 0));
 			tweener1.intId = TweenID_GARO_BOUNCE;
 			tweener1.Play();
 			
-			Tweener tweener2 = HOTween.To(this, time, new TweenParms().Prop("bounceSeroPower", 0));
+			Tweener tweener2 = HOTween.To(this, _time, new TweenParms().Prop("bounceSeroPower", 0));
 			tweener2.intId = TweenID_SERO_BOUNCE;
 			tweener2.Play();
 			
 			if (_isMujukState == true)
 			{
-				mujukBlinkStateWithTime(time);
+				mujukBlinkStateWithTime(_time);
 			}
 		}
 		catch(Exception e_bounceRightUpper)
@@ -607,13 +600,13 @@ public class Character : MonoBehaviour
 		{
 			// A stun in progress is ended at once so its pending callback cannot fire later and
 			// overwrite the blink state or restart walking midway.
-			if (this.stateOfCharacter == Character.StateOfCharacter.Stun)
+			if (this.stateOfCharacter == StateOfCharacter.Stun)
 			{
 				CancelInvoke("Callback_FinishStunTime");
 				Callback_FinishStunTime();
 			}
 			
-			this.stateOfCharacter = Character.StateOfCharacter.MujukBlink;
+			this.stateOfCharacter = StateOfCharacter.MujukBlink;
 			
 			tk2dSprite[] allTk2dSprite = OWN_gameobject.GetComponentsInChildren<tk2dSprite>();
 			foreach(tk2dSprite tk2dSpriteOne in allTk2dSprite)
@@ -700,33 +693,31 @@ public class Character : MonoBehaviour
 			path = "Prefabs/Weapons/Chicken";
 		}
 
-		GameObject tmpWeapon = Instantiate(Resources.Load(path), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+		OWN_weaponRight = Instantiate(Resources.Load(path), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
 		Transform weaponAnchor = transform.FindChild("Body/RightArmAnchor/RightArm/RightWeaponAnchor");
-		tmpWeapon.transform.parent = weaponAnchor;
-		tmpWeapon.transform.localPosition = Vector3.zero;
-		tmpWeapon.transform.localEulerAngles = Vector3.zero;
+		OWN_weaponRight.transform.parent = weaponAnchor;
+		OWN_weaponRight.transform.localPosition = Vector3.zero;
+		OWN_weaponRight.transform.localEulerAngles = Vector3.zero;
 		// When facing right the body is mirrored by a negative x scale, so the weapon is turned to
 		// stay aligned with the flipped arm.
-		if (direction == Character.DirectionCharacter.Right)
+		if (direction == DirectionCharacter.Right)
 		{
-			tmpWeapon.transform.localEulerAngles = new Vector3(180, 0, 180);
+			OWN_weaponRight.transform.localEulerAngles = new Vector3(180, 0, 180);
 		}
-		OWN_weaponRight = tmpWeapon;
 		cp_weaponRight = OWN_weaponRight.GetComponent<Weapon>();
 
 		// Only two-handed characters get a second copy of the weapon on the left arm.
 		if (kindOf == GlobalHeader.CharacterType.TwoHandAttack)
 		{
-			GameObject tmpWeapon2 = Instantiate(Resources.Load(path), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+			OWN_weaponLeft = Instantiate(Resources.Load(path), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
 			Transform weaponAnchor2 = transform.FindChild("Body/LeftArmAnchor/LeftArm/LeftWeaponAnchor");
-			tmpWeapon2.transform.parent = weaponAnchor2;
-			tmpWeapon2.transform.localPosition = Vector3.zero;
-			tmpWeapon2.transform.localEulerAngles = Vector3.zero;
-			if (direction == Character.DirectionCharacter.Right)
+			OWN_weaponLeft.transform.parent = weaponAnchor2;
+			OWN_weaponLeft.transform.localPosition = Vector3.zero;
+			OWN_weaponLeft.transform.localEulerAngles = Vector3.zero;
+			if (direction == DirectionCharacter.Right)
 			{
-				tmpWeapon2.transform.localEulerAngles = new Vector3(180, 0, 180);
+				OWN_weaponLeft.transform.localEulerAngles = new Vector3(180, 0, 180);
 			}
-			OWN_weaponLeft = tmpWeapon2;
 			cp_weaponLeft = OWN_weaponLeft.GetComponent<Weapon>();
 		}
 	}
@@ -734,23 +725,22 @@ public class Character : MonoBehaviour
 	public void SetSpikeShoes()
 	{
 		isEquipSpikeShoes = true;
-		string path = string.Empty;
-		path = "Prefabs/Accesory_Character/SpikeShoes";
+		string path = "Prefabs/Accesory_Character/SpikeShoes";
 
 		// Two shoe copies are created, one for each leg anchor.
-		GameObject tmpWeapon = Instantiate(Resources.Load(path), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-		GameObject tmpWeapon2 = Instantiate(Resources.Load(path), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+		GameObject leftShoes = Instantiate(Resources.Load(path), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+		GameObject rightShoes = Instantiate(Resources.Load(path), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
 
-		Transform weaponAnchor = transform.FindChild("Body/LeftLegAnchor/LeftLeg/LeftShoesAnchor");
-		Transform weaponAnchor2 = transform.FindChild("Body/RightLegAnchor/RightLeg/RightShoesAnchor");
+		Transform leftShoesAnchor = transform.FindChild("Body/LeftLegAnchor/LeftLeg/LeftShoesAnchor");
+		Transform rightShoesAnchor = transform.FindChild("Body/RightLegAnchor/RightLeg/RightShoesAnchor");
 
-		tmpWeapon.transform.parent = weaponAnchor;
-		tmpWeapon2.transform.parent = weaponAnchor2;
-		tmpWeapon.transform.localPosition = Vector3.zero;
-		tmpWeapon.transform.localEulerAngles = Vector3.zero;
+		leftShoes.transform.parent = leftShoesAnchor;
+		rightShoes.transform.parent = rightShoesAnchor;
+		leftShoes.transform.localPosition = Vector3.zero;
+		leftShoes.transform.localEulerAngles = Vector3.zero;
 		
-		tmpWeapon2.transform.localPosition = Vector3.zero;
-		tmpWeapon2.transform.localEulerAngles = Vector3.zero;
+		rightShoes.transform.localPosition = Vector3.zero;
+		rightShoes.transform.localEulerAngles = Vector3.zero;
 	}
 
 	public bool GetIsEnergyFull()
@@ -773,7 +763,7 @@ public class Character : MonoBehaviour
 		if (isSpeedPortionState == true)
 		{
 			CancelInvoke("Callback_FinishSpeedUpTime");
-			Invoke ("Callback_FinishSpeedUpTime", 60);
+			Invoke ("Callback_FinishSpeedUpTime", GlobalHeader.GLOBAL_SPEED_PORTION_TIME);
 		}
 		else
 		{
@@ -784,7 +774,7 @@ public class Character : MonoBehaviour
 			OWN_animation["anim_character_twohand_walk"].speed = 2;
 			speedPortion.transform.renderer.enabled = true;
 			CancelInvoke("Callback_FinishSpeedUpTime");
-			Invoke ("Callback_FinishSpeedUpTime", 60);
+			Invoke ("Callback_FinishSpeedUpTime", GlobalHeader.GLOBAL_SPEED_PORTION_TIME);
 		}
 
 		isSpeedPortionState = true;
@@ -828,7 +818,7 @@ public class Character : MonoBehaviour
 		try
 		{
 			collider.enabled = true;
-			this.stateOfCharacter = Character.StateOfCharacter.Walkking;
+			this.stateOfCharacter = StateOfCharacter.Walkking;
 
 			// The right weapon is used without a null check because SetWeaponWithKindOf always
 			// creates it; only the left one exists just for two-handed characters.
@@ -867,7 +857,7 @@ public class Character : MonoBehaviour
 
 			// Any direction other than Left, including Stop, resumes walking to the right after
 			// the stun.
-			if (prevDirectionBecauseStun == Character.DirectionCharacter.Left)
+			if (prevDirectionBecauseStun == DirectionCharacter.Left)
 			{
 				leftMove();
 			}

@@ -428,7 +428,7 @@ public class ChoiceSceneManager : MonoBehaviour {
 			if(box.kindOf == GlobalHeader.BoxKindOf.Scream){
 				return;
 			}else{	
-				ShowBoxWithKindOf((GlobalHeader.BoxKindOf)box.kindOf+1);
+				ShowBoxWithKindOf(box.kindOf+1);
 			}
 		}
 		
@@ -443,7 +443,7 @@ public class ChoiceSceneManager : MonoBehaviour {
 			if(box.kindOf == GlobalHeader.BoxKindOf.BaseBoxSmall){
 				return;
 			}else{
-				ShowBoxWithKindOf((GlobalHeader.BoxKindOf)box.kindOf-1);
+				ShowBoxWithKindOf(box.kindOf-1);
 			}	
 		}
 		
@@ -487,7 +487,7 @@ public class ChoiceSceneManager : MonoBehaviour {
 					ShowToastMessage("Purchase completed",2.0f);
 				}
 				
-				ShowBoxWithKindOf((GlobalHeader.BoxKindOf)box.kindOf);
+				ShowBoxWithKindOf(box.kindOf);
 			}else{
 				if(share.isKorean){
 					ShowToastMessage("금화가 부족합니다",2.0f);

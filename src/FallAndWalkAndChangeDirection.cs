@@ -61,13 +61,13 @@ public class FallAndWalkAndChangeDirection : Monster
 				if( direction == DirectionOfMonster.Left ) {						
 					rightWalk();
 					if( this.gameObject.activeSelf ){
-						GameObject effectObject = Instantiate(Resources.Load ("Prefabs/Effects/Effect_DirectionChangeForMonster"), new Vector3(this.transform.position.x, this.transform.position.y-5f ,-8f ), Quaternion.Euler(0, 0, 0)) as GameObject;
+						Instantiate(Resources.Load ("Prefabs/Effects/Effect_DirectionChangeForMonster"), new Vector3(this.transform.position.x, this.transform.position.y-5f ,-8f ), Quaternion.Euler(0, 0, 0));
 					}		
 				}
 				else if( direction == DirectionOfMonster.Right ) {
 					leftWalk();
 					if( this.gameObject.activeSelf ){
-						GameObject effectObject = Instantiate(Resources.Load ("Prefabs/Effects/Effect_DirectionChangeForMonster"), new Vector3(this.transform.position.x, this.transform.position.y-5f ,-8f ), Quaternion.Euler(0, 0, 0)) as GameObject;
+						Instantiate(Resources.Load ("Prefabs/Effects/Effect_DirectionChangeForMonster"), new Vector3(this.transform.position.x, this.transform.position.y-5f ,-8f ), Quaternion.Euler(0, 0, 0));
 					}					
 				}	
 			}

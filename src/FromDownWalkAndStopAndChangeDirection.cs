@@ -65,7 +65,7 @@ public class FromDownWalkAndStopAndChangeDirection : Monster
 		this.upSpeed = upSpeed + UnityEngine.Random.Range(-30, 30);
 
         // Starts below the screen at y = -100 and moves up at upSpeed until y reaches 145.
-        OWN_transform.position = new Vector3((float)UnityEngine.Random.Range(50, 910), -100, -8f);
+        OWN_transform.position = new Vector3(UnityEngine.Random.Range(50, 910), -100, -8f);
 		monsterActionType = MonsterActionType.FromDownWalkAndStopAndChangeDirection;
 
 

@@ -58,7 +58,7 @@ public class FromDownWalkTwoSide :  Monster
 		OWN_transform = this.transform;
 		OWN_animSP = GetComponent<tk2dAnimatedSprite>();
 		
-        OWN_transform.position = new Vector3((float)UnityEngine.Random.Range(50, 910), -100, -8f);
+        OWN_transform.position = new Vector3(UnityEngine.Random.Range(50, 910), -100, -8f);
 		monsterActionType = MonsterActionType.FromDownWalkTwoSide;
 
 		// Direction is picked before rising, but facing matters only once Walking begins after the

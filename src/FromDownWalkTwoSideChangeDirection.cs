@@ -33,7 +33,7 @@ public class FromDownWalkTwoSideChangeDirection : Monster
 		OWN_transform = this.transform;
 		OWN_animSP = GetComponent<tk2dAnimatedSprite>();
 		
-		OWN_transform.position = new Vector3((float)UnityEngine.Random.Range(50, 910), -100, -8f);
+		OWN_transform.position = new Vector3(UnityEngine.Random.Range(50, 910), -100, -8f);
 		monsterActionType = MonsterActionType.FromDownWalkTwoSideChangeDirection;
 		
 		int randomValue = UnityEngine.Random.Range(0,2);
@@ -70,13 +70,13 @@ public class FromDownWalkTwoSideChangeDirection : Monster
 					// Effect is spawned only for an active object, so a hidden monster turns
 					// without the visual.
 					if( this.gameObject.activeSelf ){
-						GameObject effectObject = Instantiate(Resources.Load ("Prefabs/Effects/Effect_DirectionChangeForMonster"), new Vector3(this.transform.position.x, this.transform.position.y-5f ,-8f ), Quaternion.Euler(0, 0, 0)) as GameObject;
+						Instantiate(Resources.Load ("Prefabs/Effects/Effect_DirectionChangeForMonster"), new Vector3(this.transform.position.x, this.transform.position.y-5f ,-8f ), Quaternion.Euler(0, 0, 0));
 					}		
 				}
 				else if( direction == DirectionOfMonster.Right ) {
 					leftWalk();
 					if( this.gameObject.activeSelf ){
-						GameObject effectObject = Instantiate(Resources.Load ("Prefabs/Effects/Effect_DirectionChangeForMonster"), new Vector3(this.transform.position.x, this.transform.position.y-5f ,-8f ), Quaternion.Euler(0, 0, 0)) as GameObject;
+						Instantiate(Resources.Load ("Prefabs/Effects/Effect_DirectionChangeForMonster"), new Vector3(this.transform.position.x, this.transform.position.y-5f ,-8f ), Quaternion.Euler(0, 0, 0));
 					}					
 				}	
 			}

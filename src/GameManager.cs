@@ -314,7 +314,7 @@ public class GameManager : MonoBehaviour
 		
 		cp_touchControl.bombButton.SetActive(false);
 		NextStageBackgroundCreateAndGo();
-		character = Instantiate(Resources.Load("Prefabs/Characters/Character"), new Vector3(480, 320, -10), Quaternion.identity) as GameObject;
+		character = Instantiate(Resources.Load("Prefabs/Characters/Character"), new Vector3(480, 320, DEPTH_CHARACTER), Quaternion.identity) as GameObject;
 		cp_character = character.GetComponent<Character>();
 
 		EnergyBarSet();
@@ -327,9 +327,9 @@ public class GameManager : MonoBehaviour
 		{
 			GameObject message;
 			if(share.isKorean) {
-				message = Instantiate(Resources.Load("Prefabs/Messages/MessageWhenGameStart_kor"), new Vector3(0, 0, -50), Quaternion.identity) as GameObject;
+				message = Instantiate(Resources.Load("Prefabs/Messages/MessageWhenGameStart_kor"), new Vector3(0, 0, DEPTH_MESSAGE), Quaternion.identity) as GameObject;
 			} else {
-				message = Instantiate(Resources.Load("Prefabs/Messages/MessageWhenGameStart"), new Vector3(0, 0, -50), Quaternion.identity) as GameObject;
+				message = Instantiate(Resources.Load("Prefabs/Messages/MessageWhenGameStart"), new Vector3(0, 0, DEPTH_MESSAGE), Quaternion.identity) as GameObject;
 			}
 			yield return new WaitForSeconds(3f);
 			foreach (UIPanel panel in message.GetComponentsInChildren<UIPanel>()) {
@@ -776,14 +776,14 @@ public class GameManager : MonoBehaviour
 		cp_character.expCurrentValue = 0;
 		UpdateExpBar(0, cp_character.expNextLevelNeedValue);
 		cp_interfaceGUI.UpdateLevelLabel(cp_character.levelOfCharacter);
-		Instantiate(Resources.Load("Prefabs/Effects/Effect_Levelup"), new Vector3(character.transform.position.x, character.transform.position.y - 50 , -20), Quaternion.Euler(90, 0, 0));
+		Instantiate(Resources.Load("Prefabs/Effects/Effect_Levelup"), new Vector3(character.transform.position.x, character.transform.position.y - 50 , DEPTH_EFFECT), Quaternion.Euler(90, 0, 0));
 		cp_character.energyMax = cp_character.energyMax + 20;
 		cp_character.energyCurrent = cp_character.energyMax;
 		EnergyBarSet();
 		
 		cp_interfaceGUI.EffectLetterForAppearAndUpAndFadeOut("LEVEL [00FF00]UP!" , cp_character.transform.position.x, cp_character.transform.position.y + 70 , new Color(1,1,0,1), 1.2f);
 		FileManager.writeCharacterMAXLevel(cp_character.levelOfCharacter);
-		GoogleGamesBinding.DoSubmitScoreImmediate("YOUR_LEADERBOARD_ID", (long)cp_character.levelOfCharacter);
+		GoogleGamesBinding.DoSubmitScoreImmediate("YOUR_LEADERBOARD_ID", cp_character.levelOfCharacter);
 		// 슬로우 . 
 		if(Time.timeScale == 1){
 			Time.timeScale = 0.1f;
@@ -804,7 +804,6 @@ public class GameManager : MonoBehaviour
 	//////// Monster /////////
 	public void monsterHit (GameObject _monsterObj) // 몬스터 타격시. (한대맞고 몬스터가 에너지가 남아있을때)
 	{
-		Monster monster = _monsterObj.GetComponent<Monster>();
 		monsterKill(_monsterObj);
 	}
 	
@@ -827,7 +826,7 @@ public class GameManager : MonoBehaviour
 		
 		if(Random.Range(0, 2) == 0){ // 2분의 1확률로 코인을 먹을수 있따.
 			int rewardCoin = Random.Range(0,50);
-			GameObject coinObj = Instantiate(Resources.Load("Prefabs/Coin/Coin"), new Vector3(_monsterObj.transform.position.x + Random.Range( DEPTH_EFFECT, 20 ), 270, -6), Quaternion.identity) as GameObject;
+			GameObject coinObj = Instantiate(Resources.Load("Prefabs/Coin/Coin"), new Vector3(_monsterObj.transform.position.x + Random.Range( -20, 20 ), 270, DEPTH_COIN), Quaternion.identity) as GameObject;
 			if(rewardCoin == 0){
 				coinObj.SendMessage("SetCoinCount", 5);
 			} else if( rewardCoin == 1){
@@ -846,7 +845,7 @@ public class GameManager : MonoBehaviour
 		}
 			
 		if(instanceItemPath != null){
-			GameObject instanceItem = Instantiate(Resources.Load(instanceItemPath), new Vector3(_monsterObj.transform.position.x, 270 , -9), Quaternion.identity) as GameObject;	
+			Instantiate(Resources.Load(instanceItemPath), new Vector3(_monsterObj.transform.position.x, 270 , DEPTH_INSTANCEITEM), Quaternion.identity);	
 		}
 		
 		
@@ -969,26 +968,26 @@ public class GameManager : MonoBehaviour
 		// 보스에 따라서 등장 모션을 다르게 해야한다.
 		if(_kindOfBoss == GlobalHeader.BossKindOf.Snow)
 		{
-			Instantiate(Resources.Load("Prefabs/Boss/SnowBoss"), new Vector3(144, 270, -5), Quaternion.identity);
+			Instantiate(Resources.Load("Prefabs/Boss/SnowBoss"), new Vector3(144, 270, DEPTH_BOSS), Quaternion.identity);
 			yield return new WaitForSeconds(9);
 			
 		} else if(_kindOfBoss == GlobalHeader.BossKindOf.Plantz) {
-			Instantiate(Resources.Load("Prefabs/Boss/PlantzBoss"), new Vector3(80, 270, -5), Quaternion.identity);
+			Instantiate(Resources.Load("Prefabs/Boss/PlantzBoss"), new Vector3(80, 270, DEPTH_BOSS), Quaternion.identity);
 			yield return new WaitForSeconds(4);
 			
 		} else if(_kindOfBoss == GlobalHeader.BossKindOf.Desert)
 		{
-			Instantiate(Resources.Load("Prefabs/Boss/DesertBoss"), new Vector3(80, 270, -5), Quaternion.identity);
+			Instantiate(Resources.Load("Prefabs/Boss/DesertBoss"), new Vector3(80, 270, DEPTH_BOSS), Quaternion.identity);
 			yield return new WaitForSeconds(3);
 			
 		} else if(_kindOfBoss == GlobalHeader.BossKindOf.Machine)
 		{
-			Instantiate(Resources.Load("Prefabs/Boss/MachineBoss"), new Vector3(80, 270, -5 ), Quaternion.identity);
+			Instantiate(Resources.Load("Prefabs/Boss/MachineBoss"), new Vector3(80, 270, DEPTH_BOSS ), Quaternion.identity);
 			yield return new WaitForSeconds(10);
 			
 		} else if(_kindOfBoss == GlobalHeader.BossKindOf.Mystery)
 		{
-			Instantiate(Resources.Load("Prefabs/Boss/MysteryBoss"), new Vector3(0, 0, -5 ), Quaternion.identity);
+			Instantiate(Resources.Load("Prefabs/Boss/MysteryBoss"), new Vector3(0, 0, DEPTH_BOSS ), Quaternion.identity);
 			yield return new WaitForSeconds(10);
 			
 		}
@@ -1186,19 +1185,17 @@ public class GameManager : MonoBehaviour
 				}
 				
 				foreach (GameObject obstacleObj in GameObject.FindGameObjectsWithTag("OBSTACLE")) {
-					Transform rootTransform = obstacleObj.transform.root;
 					obstacleObj.SetActive(false);
 					Destroy(obstacleObj, 0.1f);
 				}
 				foreach (GameObject bulletObj in GameObject.FindGameObjectsWithTag("BULLET")) {
-					Transform rootTransform = bulletObj.transform.root;
 					bulletObj.SetActive(false);
 					Destroy(bulletObj, 0.1f);
 				}	
 				
 				
 				for(int i =0; i < 12; i++){
-					GameObject thunderObj = Instantiate(Resources.Load("Prefabs/Effects/Effect_Thunder"), new Vector3(Random.Range(30, 930), 270, -20), Quaternion.Euler(90, 0 , 0 )) as GameObject;	
+					Instantiate(Resources.Load("Prefabs/Effects/Effect_Thunder"), new Vector3(Random.Range(30, 930), 270, DEPTH_EFFECT), Quaternion.Euler(90, 0 , 0 ));	
 					cp_soundManagerEffect.Bomb();
 					yield return new WaitForSeconds(Random.Range(0,0.2f));
 				}
@@ -1262,12 +1259,12 @@ public class GameManager : MonoBehaviour
 			}
 			if(intersectMonster != null)
 			{
-				GameObject intersectEffect = Instantiate(Resources.Load("Prefabs/Effects/Effect_Thunder"), new Vector3(intersectMonster.transform.position.x, 270, -20), Quaternion.Euler(90, 0, 0)) as GameObject;
+				Instantiate(Resources.Load("Prefabs/Effects/Effect_Thunder"), new Vector3(intersectMonster.transform.position.x, 270, DEPTH_EFFECT), Quaternion.Euler(90, 0, 0));
 				cp_soundManagerEffect.Bomb();
 				monsterKill(intersectMonster);
 			}
 		} else if(instanceItemCp.kindOf == InstanceItem.InstanceItemKindOf.Swarm){
-			GameObject swarmObj = Instantiate(Resources.Load("Prefabs/Effects/Effect_Swarm"), new Vector3(_instanceItemObj.transform.position.x, 275 , -3), Quaternion.identity) as GameObject;
+			Instantiate(Resources.Load("Prefabs/Effects/Effect_Swarm"), new Vector3(_instanceItemObj.transform.position.x, 275 , -3), Quaternion.identity);
 		}
 		Destroy(_instanceItemObj);
 	}
@@ -1288,7 +1285,6 @@ public class GameManager : MonoBehaviour
 	{
 		if(cp_character.jumpState == Character.JumpState.Ground || cp_character.stateOfCharacter == Character.StateOfCharacter.MujukBlink)
 			return;
-		Boss bossCp = _bossObj.GetComponent<Boss>();
 		if(character.transform.position.x < _bossObj.transform.position.x) {
 			cp_character.bounceLeftUpper(false, 0.5f, 1f, 1.4f);
 		}else{
@@ -1301,7 +1297,6 @@ public class GameManager : MonoBehaviour
 	}
 	public void OnWeaponCollisionWithMonster (GameObject _monster)
 	{
-		Monster monsterCp = _monster.GetComponent<Monster>();
 		monsterHit(_monster);
 	}
 	public void OnWeaponCollisionWithMonsterShield (GameObject _monsterShield)
