@@ -30,12 +30,10 @@ public class Bullet_WhiteCircle : Bullet
 	/// </summary>
 	public void FireWithParabolaDirection (Vector3 _targetPos, float _speed)
 	{
-		Vector3 myPos = transform.position;
-		float mySpeed = _speed;
 		float distance = Vector3.Distance (_targetPos, transform.position);
 		// Time comes from full 3D distance though only x moves, so flights with vertical offset
 		// run slower than speed.
-		float usingTime = distance / mySpeed;
+		float usingTime = distance / _speed;
 
 		Tweener bounceTween = HOTween.To (OWN_transform, 0.8f, "position", new PlugVector3Y (-200, EaseType.EaseInCubic, true));
 		bounceTween.loopType = LoopType.Yoyo;
@@ -51,10 +49,8 @@ public class Bullet_WhiteCircle : Bullet
 
 	public void FireWithLineDirectionGaro (Vector3 _targetPos, float _speed, bool _onlyLineDir)
 	{
-		Vector3 myPos = transform.position;
-		float mySpeed = _speed;
 		float distance = Vector3.Distance (_targetPos, transform.position);
-		float usingTime = distance / mySpeed;
+		float usingTime = distance / _speed;
 
 		// With only a line direction the bullet travels flat; otherwise half the shots also bob
 		// upward.
@@ -80,10 +76,8 @@ public class Bullet_WhiteCircle : Bullet
 
 	public void FireWithLineDirectionSero (Vector3 _targetPos, float _speed)
 	{
-		Vector3 myPos = transform.position;
-		float mySpeed = _speed;
 		float distance = Vector3.Distance (_targetPos, transform.position);
-		float usingTime = distance / mySpeed;
+		float usingTime = distance / _speed;
 
 		// Only y moves here; the x offset to the target is ignored.
 		float pathY = _targetPos.y - OWN_transform.position.y;
