@@ -167,8 +167,8 @@ public class InfoTable : MonoBehaviour
 	{// 캐릭타입과 박스의 타입에 따른 캐릭터의 능력세팅
 
 		_cp_character.expNextLevelNeedValue = GetNextNeedExp(_cp_character.levelOfCharacter+1);
-		_cp_character.energyMax=500+(_cp_box.levelOfEnergy-1)*150;
-		_cp_character.speedOfWalk=160.0f+(_cp_box.levelOfSpeed-1)*40;
+		_cp_character.energyMax=GlobalHeader.GLOBAL_BASE_ENERGY_AMOUNT+(_cp_box.levelOfEnergy-1)*150;
+		_cp_character.speedOfWalk=GlobalHeader.GLOBAL_BASE_SPEED_CHARACTER+(_cp_box.levelOfSpeed-1)*40;
 		_cp_character.defence=_cp_box.levelOfDefense;
 		_cp_character.energyCurrent=_cp_character.energyMax;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shared base for boss creatures: reward values, movement type, facing and current state.
+/// Shared base for monsters: reward values, movement type, facing and current state.
 /// </summary>
 public class Monster : MonoBehaviour 
 {

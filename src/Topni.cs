@@ -15,7 +15,7 @@ public class Topni : Obstacles
 	{
 		cp_gameManager = GameManager.GetGameManager_cp();
 		// Starts off screen to the left (x -100); Start then sweeps it in to x 80.
-		this.transform.position = new Vector3(-100, 295, (float)-0.9);
+		this.transform.position = new Vector3(-100, 295, -0.9f);
 		OWN_gameObject = this.gameObject;
 	}
 	
