@@ -12,9 +12,9 @@ public static partial class Prefabs
 			string w = weapon;
 			Engine.RegisterPrefab("Prefabs/Weapons/" + w, () =>
 			{
-				Weapon cp = B.Add<Weapon>(w);
+				Weapon cp = Build.Add<Weapon>(w);
 				cp.kindOf = (GlobalHeader.WeaponKindOf)System.Enum.Parse(typeof(GlobalHeader.WeaponKindOf), w);
-				B.Box(cp.gameObject, 60, 70, "WEAPON");
+				Build.Box(cp.gameObject, 60, 70, "WEAPON");
 				return cp.gameObject;
 			});
 		}
@@ -23,22 +23,22 @@ public static partial class Prefabs
 			string s = stage;
 			Engine.RegisterPrefab("Prefabs/Backgrounds/Background_" + s, () =>
 			{
-				GameObject root = B.GO("Background_" + s, null, 480, 320, 100);
-				B.Add<tk2dSprite>("Sky", root);
-				B.Add<tk2dSprite>("Ground", root);
+				GameObject root = Build.GO("Background_" + s, null, 480, 320, 100);
+				Build.Add<tk2dSprite>("Sky", root);
+				Build.Add<tk2dSprite>("Ground", root);
 				return root;
 			});
 		}
 		Engine.RegisterPrefab("Prefabs/Coin/Coin", Coin);
 		Engine.RegisterPrefab("Prefabs/GUI/GameoverBox", GameoverBox);
 		Engine.RegisterPrefab("Prefabs/GUI/GamePauseBox", GamePauseBox);
-		Engine.RegisterPrefab("Prefabs/CautionLabel/CautionLabel", () => B.Label("CautionLabel", null).gameObject);
+		Engine.RegisterPrefab("Prefabs/CautionLabel/CautionLabel", () => Build.Label("CautionLabel", null).gameObject);
 		Engine.RegisterPrefab("Prefabs/Messages/MessageWhenGameStart", () => StartMessage("MessageWhenGameStart"));
 		Engine.RegisterPrefab("Prefabs/Messages/MessageWhenGameStart_kor", () => StartMessage("MessageWhenGameStart_kor"));
 		foreach (string effect in new[] { "Effect_Levelup", "Effect_Thunder", "Effect_DirectionChangeForMonster", "Effect_MonsterKill2", "Effect_Plantz_Appear_Particle", "Effect_PlantzBossDeath" })
 			Effect(effect, 1);
 		Engine.RegisterPrefab("Prefabs/PumpingMachine/PumpingMachine", PumpingMachine);
-		Engine.RegisterPrefab("Prefabs/PumpingMachine/Pump", () => B.Add<Pump>("Pump").gameObject);
+		Engine.RegisterPrefab("Prefabs/PumpingMachine/Pump", () => Build.Add<Pump>("Pump").gameObject);
 	}
 
 	// An effect that removes itself once it has played.
@@ -46,7 +46,7 @@ public static partial class Prefabs
 	{
 		Engine.RegisterPrefab("Prefabs/Effects/" + name, () =>
 		{
-			ParticleAnimator p = B.Add<ParticleAnimator>(name);
+			ParticleAnimator p = Build.Add<ParticleAnimator>(name);
 			p.lifetime = lifetime;
 			return p.gameObject;
 		});
@@ -54,93 +54,93 @@ public static partial class Prefabs
 
 	static GameObject Character()
 	{
-		GameObject root = B.GO("Character");
-		Character c = B.Add<Character>(root);
-		B.Box(root, 50, 90, "CHARACTER");
-		B.Anim(root, "anim_character_onehand_walk", 0.6f, true);
-		B.Anim(root, "anim_character_onehand_rest", 1, true);
-		B.Anim(root, "anim_character_twohand_walk", 0.6f, true);
-		B.Anim(root, "anim_character_stun", 1, false);
+		GameObject root = Build.GO("Character");
+		Character c = Build.Add<Character>(root);
+		Build.Box(root, 50, 90, "CHARACTER");
+		Build.Anim(root, "anim_character_onehand_walk", 0.6f, true);
+		Build.Anim(root, "anim_character_onehand_rest", 1, true);
+		Build.Anim(root, "anim_character_twohand_walk", 0.6f, true);
+		Build.Anim(root, "anim_character_stun", 1, false);
 		root.animation.playAutomatically = false;
-		B.GO("BoxAnchor", root, 0, 30);
-		GameObject body = B.GO("Body", root);
+		Build.GO("BoxAnchor", root, 0, 30);
+		GameObject body = Build.GO("Body", root);
 		Limb(body, "RightArmAnchor", "RightArm", "RightWeaponAnchor", -35, 0);
 		Limb(body, "LeftArmAnchor", "LeftArm", "LeftWeaponAnchor", 35, 0);
 		Limb(body, "LeftLegAnchor", "LeftLeg", "LeftShoesAnchor", 10, -45);
 		Limb(body, "RightLegAnchor", "RightLeg", "RightShoesAnchor", -10, -45);
-		c.speedPortion = B.Add<tk2dSprite>("SpeedPortion", root);
-		B.Add<Renderer>(c.speedPortion.gameObject);
-		c.cp_stuneffect = B.Add<tk2dAnimatedSprite>("StunEffect", root, 0, 60);
+		c.speedPortion = Build.Add<tk2dSprite>("SpeedPortion", root);
+		Build.Add<Renderer>(c.speedPortion.gameObject);
+		c.cp_stuneffect = Build.Add<tk2dAnimatedSprite>("StunEffect", root, 0, 60);
 		c.cp_stuneffect.gameObject.SetActive(false);
-		c.cautionMarkObj = B.GO("CautionMark", root, 0, 80);
+		c.cautionMarkObj = Build.GO("CautionMark", root, 0, 80);
 		c.cautionMarkObj.SetActive(false);
 		return root;
 	}
 
 	static void Limb(GameObject body, string anchor, string limb, string end, float x, float y)
 	{
-		B.GO(end, B.GO(limb, B.GO(anchor, body, x, y)));
+		Build.GO(end, Build.GO(limb, Build.GO(anchor, body, x, y)));
 	}
 
 	static GameObject Coin()
 	{
-		Coin coin = B.Add<Coin>("Coin");
+		Coin coin = Build.Add<Coin>("Coin");
 		coin.countOfCoinContain = 1;
-		B.Box(coin.gameObject, 30, 30, "COIN");
-		coin.cp_cointSprite = B.Add<tk2dSprite>("CoinSprite", coin.gameObject);
-		B.Anim(coin.cp_cointSprite.gameObject, "anim_coin", 1, true);
+		Build.Box(coin.gameObject, 30, 30, "COIN");
+		coin.cp_cointSprite = Build.Add<tk2dSprite>("CoinSprite", coin.gameObject);
+		Build.Anim(coin.cp_cointSprite.gameObject, "anim_coin", 1, true);
 		return coin.gameObject;
 	}
 
 	static GameObject GameoverBox()
 	{
-		GameObject root = B.GO("GameoverBox");
+		GameObject root = Build.GO("GameoverBox");
 		root.tag = "GAMEOVERBOX";
-		GameoverBox box = B.Add<GameoverBox>(root);
-		box.continueRootObj = B.GO("ContinueRoot", root);
-		box.continueQueryLabel = B.Label("ContinueQueryLabel", box.continueRootObj, "CONTINUE?");
-		box.spendCoinCountLabel = B.Label("SpendCoinCountLabel", box.continueRootObj);
-		box.yesButtonMSG = B.Button("ContinueYesButton", box.continueRootObj, root, "pushedContinueYesButton", -60, -60).GetComponent<UIButtonMessage>();
-		box.noButtonMSG = B.Button("ContinueNoButton", box.continueRootObj, root, "pushedContinueNoButton", 60, -60).GetComponent<UIButtonMessage>();
-		box.shopButtonMSG = B.Button("GameoverShopButton", box.continueRootObj, null, "pushedShopButton", 0, -120).GetComponent<UIButtonMessage>();
-		box.resultRootObj = B.GO("ResultRoot", root);
-		box.characterMaxLabel = B.Label("CharacterMaxLabel", box.resultRootObj);
-		box.characterLabel = B.Label("CharacterLabel", box.resultRootObj);
-		box.titleButtonMSG = B.Button("GameoverTitleButton", box.resultRootObj, null, "pushedTitleButton", -100, -60).GetComponent<UIButtonMessage>();
-		box.restartButtonMSG = B.Button("GameoverRestartButton", box.resultRootObj, null, "pushedRestartButton", 0, -60).GetComponent<UIButtonMessage>();
-		box.rankingButtonMSG = B.Button("GameoverRankingButton", box.resultRootObj, null, "PushedRankingButton", 100, -60).GetComponent<UIButtonMessage>();
-		box.myRankingLabel = B.Label("MyRankingLabel", root);
+		GameoverBox box = Build.Add<GameoverBox>(root);
+		box.continueRootObj = Build.GO("ContinueRoot", root);
+		box.continueQueryLabel = Build.Label("ContinueQueryLabel", box.continueRootObj, "CONTINUE?");
+		box.spendCoinCountLabel = Build.Label("SpendCoinCountLabel", box.continueRootObj);
+		box.yesButtonMSG = Build.Button("ContinueYesButton", box.continueRootObj, root, "pushedContinueYesButton", -60, -60).GetComponent<UIButtonMessage>();
+		box.noButtonMSG = Build.Button("ContinueNoButton", box.continueRootObj, root, "pushedContinueNoButton", 60, -60).GetComponent<UIButtonMessage>();
+		box.shopButtonMSG = Build.Button("GameoverShopButton", box.continueRootObj, null, "pushedShopButton", 0, -120).GetComponent<UIButtonMessage>();
+		box.resultRootObj = Build.GO("ResultRoot", root);
+		box.characterMaxLabel = Build.Label("CharacterMaxLabel", box.resultRootObj);
+		box.characterLabel = Build.Label("CharacterLabel", box.resultRootObj);
+		box.titleButtonMSG = Build.Button("GameoverTitleButton", box.resultRootObj, null, "pushedTitleButton", -100, -60).GetComponent<UIButtonMessage>();
+		box.restartButtonMSG = Build.Button("GameoverRestartButton", box.resultRootObj, null, "pushedRestartButton", 0, -60).GetComponent<UIButtonMessage>();
+		box.rankingButtonMSG = Build.Button("GameoverRankingButton", box.resultRootObj, null, "PushedRankingButton", 100, -60).GetComponent<UIButtonMessage>();
+		box.myRankingLabel = Build.Label("MyRankingLabel", root);
 		box.myRankingLabel.gameObject.SetActive(false);
 		return root;
 	}
 
 	static GameObject GamePauseBox()
 	{
-		GameObject root = B.GO("GamePauseBox");
+		GameObject root = Build.GO("GamePauseBox");
 		root.tag = "GAMEPAUSEBOX";
-		B.Add<GamePauseBox>(root);
-		B.Button("PauseCloseButton", root, null, "pushedCloseButtonForPauseBox", 0, 60);
-		B.Button("PauseRestartButton", root, null, "pushedRestartButton", 0, 0);
-		B.Button("PauseTitleButton", root, null, "pushedTitleButton", 0, -60);
+		Build.Add<GamePauseBox>(root);
+		Build.Button("PauseCloseButton", root, null, "pushedCloseButtonForPauseBox", 0, 60);
+		Build.Button("PauseRestartButton", root, null, "pushedRestartButton", 0, 0);
+		Build.Button("PauseTitleButton", root, null, "pushedTitleButton", 0, -60);
 		return root;
 	}
 
 	static GameObject StartMessage(string name)
 	{
-		GameObject root = B.GO(name);
-		B.Add<UIPanel>("TutorialPanel", root);
+		GameObject root = Build.GO(name);
+		Build.Add<UIPanel>("TutorialPanel", root);
 		return root;
 	}
 
 	static GameObject PumpingMachine()
 	{
-		GameObject root = B.GO("PumpingMachine");
+		GameObject root = Build.GO("PumpingMachine");
 		root.tag = "PUMPING_MACHINE";
-		PumpingMachine machine = B.Add<PumpingMachine>(root);
-		GameObject shopMan = B.GO("ShopMan", root, 660, 200, -20);
-		B.Add<ShopMan>(shopMan);
-		B.Box(shopMan, 60, 160, "SHOPMAN");
-		B.Anim(shopMan, "anim_shopman_fly", 10, false, 10f, "OnFinishShopManFly");
+		PumpingMachine machine = Build.Add<PumpingMachine>(root);
+		GameObject shopMan = Build.GO("ShopMan", root, 660, 200, -20);
+		Build.Add<ShopMan>(shopMan);
+		Build.Box(shopMan, 60, 160, "SHOPMAN");
+		Build.Anim(shopMan, "anim_shopman_fly", 10, false, 10f, "OnFinishShopManFly");
 		shopMan.animation.playAutomatically = false;
 		shopMan.SetActive(false);
 		machine.shopManObj = shopMan;

@@ -6,38 +6,38 @@ public static partial class Scenes
 {
 	static void GameScene1()
 	{
-		GameObject gmObj = B.GO("GameManager");
+		GameObject gmObj = Build.GO("GameManager");
 		gmObj.tag = "GAMEMANAGER";
-		GameManager gm = B.Add<GameManager>(gmObj);
+		GameManager gm = Build.Add<GameManager>(gmObj);
 
-		GameObject camera = B.GO("MainCamera", null, 480, 320, -1000);
+		GameObject camera = Build.GO("MainCamera", null, 480, 320, -1000);
 		camera.tag = "MainCamera";
-		B.Add<Camera>(camera);
+		Build.Add<Camera>(camera);
 
-		GameObject gui = B.GO("InterfaceGUI");
-		InterfaceGUI ui = B.Add<InterfaceGUI>(gui);
+		GameObject gui = Build.GO("InterfaceGUI");
+		InterfaceGUI ui = Build.Add<InterfaceGUI>(gui);
 		gm.cp_interfaceGUI = ui;
 		ui.energyBar = Slider("EnergyBar", gui, gmObj, "OnEnergyBarChanged");
 		ui.expBar = Slider("ExpBar", gui, gmObj, "OnExpBarChanged");
 		ui.cp_shieldBar = Slider("ShieldBar", gui, gmObj, "OnShieldBarChanged");
 		ui.cp_shieldBar.gameObject.SetActive(false);
-		ui.energyLabel = B.Label("EnergyLabel", gui);
-		ui.expLabel = B.Label("ExpLabel", gui);
-		ui.expGetAmountLabel = B.Label("ExpGetAmountLabel", gui);
-		ui.coinCountLabel = B.Label("CoinCountLabel", gui);
-		ui.levelLabel = B.Label("LevelLabel", gui);
-		ui.comboLabel = B.Label("ComboLabel", gui);
-		ui.coinSprite = B.Add<UISprite>("CoinSprite", gui);
-		ui.coinAnimation = B.Anim(ui.coinSprite.gameObject, "anim_gui_coin_sprite_scalePingPong", 0.3f, false);
+		ui.energyLabel = Build.Label("EnergyLabel", gui);
+		ui.expLabel = Build.Label("ExpLabel", gui);
+		ui.expGetAmountLabel = Build.Label("ExpGetAmountLabel", gui);
+		ui.coinCountLabel = Build.Label("CoinCountLabel", gui);
+		ui.levelLabel = Build.Label("LevelLabel", gui);
+		ui.comboLabel = Build.Label("ComboLabel", gui);
+		ui.coinSprite = Build.Add<UISprite>("CoinSprite", gui);
+		ui.coinAnimation = Build.Anim(ui.coinSprite.gameObject, "anim_gui_coin_sprite_scalePingPong", 0.3f, false);
 		ui.coinAnimation.playAutomatically = false;
-		ui.panelCenter = B.Add<UIPanel>("PanelCenter", gui, 480, 320);
-		ui.anchorForEffectLetter = B.GO("AnchorForEffectLetter", gui);
-		ui.cp_effectLetterLabel = B.Label("EffectLetter", gui);
-		ui.cp_effectLetterLabelForRB = B.Label("EffectLetterRB", gui);
-		B.Button("PauseButton", gui, gmObj, "pushedPauseButton", 900, 600);
+		ui.panelCenter = Build.Add<UIPanel>("PanelCenter", gui, 480, 320);
+		ui.anchorForEffectLetter = Build.GO("AnchorForEffectLetter", gui);
+		ui.cp_effectLetterLabel = Build.Label("EffectLetter", gui);
+		ui.cp_effectLetterLabelForRB = Build.Label("EffectLetterRB", gui);
+		Build.Button("PauseButton", gui, gmObj, "pushedPauseButton", 900, 600);
 
-		GameObject touch = B.GO("TouchControl");
-		TouchControl tc = B.Add<TouchControl>(touch);
+		GameObject touch = Build.GO("TouchControl");
+		TouchControl tc = Build.Add<TouchControl>(touch);
 		gm.cp_touchControl = tc;
 		tc.gameManager = gmObj;
 		tc.leftButton = TouchButton("LeftButton", touch, 60);
@@ -45,47 +45,47 @@ public static partial class Scenes
 		tc.bombButton = TouchButton("BombButton", touch, 780);
 		tc.jumpButton = TouchButton("JumpButton", touch, 900);
 
-		gm.cp_soundManagerEffect = B.EffectSounds("SoundManagerForEffect");
-		SoundManagerForBaground music = B.Add<SoundManagerForBaground>("SoundManagerForBaground");
-		B.Audio(music.gameObject);
-		B.Clips(music);
+		gm.cp_soundManagerEffect = Build.EffectSounds("SoundManagerForEffect");
+		SoundManagerForBaground music = Build.Add<SoundManagerForBaground>("SoundManagerForBaground");
+		Build.Audio(music.gameObject);
+		Build.Clips(music);
 		music.cp_gameBackgroundMusic = new AudioClip("game_music");
 		music.cp_bossBackgroundMusic = new AudioClip("boss_music");
 		gm.cp_soundManagerBackground = music;
 
-		Rankingboard board = B.Add<Rankingboard>("Rankingboard", ui.panelCenter.gameObject, 730, 0);
+		Rankingboard board = Build.Add<Rankingboard>("Rankingboard", ui.panelCenter.gameObject, 730, 0);
 		board.idLabels = new UILabel[10];
 		board.lvLabels = new UILabel[10];
 		for (int i = 0; i < 10; i++)
 		{
-			board.idLabels[i] = B.Label("RankId" + (i + 1), board.gameObject);
-			board.lvLabels[i] = B.Label("RankLevel" + (i + 1), board.gameObject);
+			board.idLabels[i] = Build.Label("RankId" + (i + 1), board.gameObject);
+			board.lvLabels[i] = Build.Label("RankLevel" + (i + 1), board.gameObject);
 		}
-		GameObject friends = B.GO("FriendsCheckbox", board.gameObject, -100, 250);
-		B.Box(friends, 80, 40);
-		board.cp_checkBox = B.Add<UICheckbox>(friends);
+		GameObject friends = Build.GO("FriendsCheckbox", board.gameObject, -100, 250);
+		Build.Box(friends, 80, 40);
+		board.cp_checkBox = Build.Add<UICheckbox>(friends);
 		board.cp_checkBox.eventReceiver = gmObj;
 		board.cp_checkBox.functionName = "PushedCheckboxFriends";
-		board.gameCenterIcon = B.Add<UISprite>("GameCenterIcon", board.gameObject);
-		board.googlePlayIcon = B.Add<UISprite>("GooglePlayIcon", board.gameObject);
+		board.gameCenterIcon = Build.Add<UISprite>("GameCenterIcon", board.gameObject);
+		board.googlePlayIcon = Build.Add<UISprite>("GooglePlayIcon", board.gameObject);
 		board.gameCenterIcon.gameObject.SetActive(false);
 		board.googlePlayIcon.gameObject.SetActive(false);
 		board.gameObject.SetActive(false);
 		gm.cp_rankingBoard = board;
 
-		gm.feverFlagObj = B.GO("FeverFlag", null, 480, 500);
-		B.Add<FeverFlag>(gm.feverFlagObj);
-		B.Audio(gm.feverFlagObj, "fever");
-		B.Anim(gm.feverFlagObj, "anim_feverflag", 1, false, 1f, "OnAnimationFinish");
+		gm.feverFlagObj = Build.GO("FeverFlag", null, 480, 500);
+		Build.Add<FeverFlag>(gm.feverFlagObj);
+		Build.Audio(gm.feverFlagObj, "fever");
+		Build.Anim(gm.feverFlagObj, "anim_feverflag", 1, false, 1f, "OnAnimationFinish");
 		gm.feverFlagObj.SetActive(false);
-		GameObject kill = B.GO("EffectMonsterKill");
+		GameObject kill = Build.GO("EffectMonsterKill");
 		kill.SetActive(false);
 		gm.prefab_EffectMonsterKill = kill.transform;
 
-		B.GO("PanelPopup");
-		B.GO("AnchorToastMessage");
-		B.GO("AnchorCashShop");
-		B.Add<HUDFPS>("HUDFPS").FPSLabel = B.Label("FPSLabel", null);
+		Build.GO("PanelPopup");
+		Build.GO("AnchorToastMessage");
+		Build.GO("AnchorCashShop");
+		Build.Add<HUDFPS>("HUDFPS").FPSLabel = Build.Label("FPSLabel", null);
 		Path("path1", new Vector3(-50, 500, -8), new Vector3(300, 350, -8), new Vector3(660, 450, -8), new Vector3(1010, 300, -8));
 		Path("path2", new Vector3(1010, 450, -8), new Vector3(660, 300, -8), new Vector3(300, 450, -8), new Vector3(-50, 350, -8));
 		Path("path3", new Vector3(-50, 300, -8), new Vector3(480, 550, -8), new Vector3(1010, 300, -8));
@@ -93,7 +93,7 @@ public static partial class Scenes
 
 	static UISlider Slider(string name, GameObject parent, GameObject receiver, string function)
 	{
-		UISlider slider = B.Add<UISlider>(name, parent);
+		UISlider slider = Build.Add<UISlider>(name, parent);
 		slider.eventReceiver = receiver;
 		slider.functionName = function;
 		return slider;
@@ -101,14 +101,14 @@ public static partial class Scenes
 
 	static GameObject TouchButton(string name, GameObject parent, float x)
 	{
-		GameObject button = B.GO(name, parent, x, 60, -100);
-		B.Box(button, 100, 100);
+		GameObject button = Build.GO(name, parent, x, 60, -100);
+		Build.Box(button, 100, 100);
 		return button;
 	}
 
 	static void Path(string name, params Vector3[] nodes)
 	{
-		iTweenPath path = B.Add<iTweenPath>(name);
+		iTweenPath path = Build.Add<iTweenPath>(name);
 		path.pathName = name;
 		path.nodes.AddRange(nodes);
 	}

@@ -18,36 +18,36 @@ public static partial class Prefabs
 		Falling<FallAndWalkAndRun>("RedOctopus", GlobalHeader.MonsterKindOf.RedOctopus, (m, s, t) => { m.monster = s; m.targetEffect = t; });
 		Falling<FallAndWalkAndRun>("RobotChild", GlobalHeader.MonsterKindOf.RobotChild, (m, s, t) => { m.monster = s; m.targetEffect = t; });
 		Falling<SpawnFromOtherMonFallWalkTwoSide>("LegFish", GlobalHeader.MonsterKindOf.LegFish, (m, s, t) => { m.monster = s; }, 0);
-		Monster<HideAndJump>("PurpleJumpMon", GlobalHeader.MonsterKindOf.PurpleJumpMon, m => B.Add<tk2dAnimatedSprite>(m.gameObject));
+		Monster<HideAndJump>("PurpleJumpMon", GlobalHeader.MonsterKindOf.PurpleJumpMon, m => Build.Add<tk2dAnimatedSprite>(m.gameObject));
 		Monster<TwoSideCannon>("SkinCannon", GlobalHeader.MonsterKindOf.SkinCannon, null);
 		Monster<TwoSideRockThrow>("RockThrowMon", GlobalHeader.MonsterKindOf.RockThrower, m =>
 		{
-			m.cp_rock = B.Add<tk2dSprite>("Rock", m.gameObject, 10, 30);
-			B.Anim(m.gameObject, "anim_rockthrower_rest", 1, true);
-			B.Anim(m.gameObject, "anim_rockthrower_fire_bullet", 0.6f, false, 0.6f, "Callback_Animation_Finish_FireMotion");
+			m.cp_rock = Build.Add<tk2dSprite>("Rock", m.gameObject, 10, 30);
+			Build.Anim(m.gameObject, "anim_rockthrower_rest", 1, true);
+			Build.Anim(m.gameObject, "anim_rockthrower_fire_bullet", 0.6f, false, 0.6f, "Callback_Animation_Finish_FireMotion");
 		});
 		Monster<DoongDoongAndFollowCharacter>("FlySlime", GlobalHeader.MonsterKindOf.FlySlime, null);
 		Monster<DoongDoongFollowCharactSpawnLegFish>("FlyZombie", GlobalHeader.MonsterKindOf.FlyZombie, null);
 		Monster<CrazyDog>("CrazyDog", GlobalHeader.MonsterKindOf.CrazyDog, m =>
 		{
-			m.cp_gate = B.Add<tk2dSprite>("Gate", m.gameObject);
-			m.cp_dog = B.Add<tk2dAnimatedSprite>("Dog", m.gameObject, 0, 200);
-			B.Box(m.cp_dog.gameObject, 60, 50, "MONSTER");
+			m.cp_gate = Build.Add<tk2dSprite>("Gate", m.gameObject);
+			m.cp_dog = Build.Add<tk2dAnimatedSprite>("Dog", m.gameObject, 0, 200);
+			Build.Box(m.cp_dog.gameObject, 60, 50, "MONSTER");
 		}, false);
 		Monster<Baloon>("Baloon", GlobalHeader.MonsterKindOf.Baloon, null);
 		Monster<BlackCircle>("BlackCircle", GlobalHeader.MonsterKindOf.BlackCircle, null);
 
 		Obstacle<BlackBar>("BlackBar", null);
-		Obstacle<GreenBigFoot>("GreenBigFoot", o => B.Anim(o.gameObject, "anim_obstacle_greenBigFoot", 3, false, 1f, "OnArriveOnGround", 3f, "OnFinishAnimation"));
+		Obstacle<GreenBigFoot>("GreenBigFoot", o => Build.Anim(o.gameObject, "anim_obstacle_greenBigFoot", 3, false, 1f, "OnArriveOnGround", 3f, "OnFinishAnimation"));
 		Obstacle<IronPinPanel>("IronPinPanelObstacle", null);
 		Obstacle<IronPinTankObstacle>("IronPinTankObstacle", o =>
 		{
-			B.Anim(o.gameObject, "anim_ironpintank_run_from_left", 4, false, 4f, "OnFinishAnimation");
-			B.Anim(o.gameObject, "anim_ironpintank_run_from_right", 4, false, 4f, "OnFinishAnimation");
+			Build.Anim(o.gameObject, "anim_ironpintank_run_from_left", 4, false, 4f, "OnFinishAnimation");
+			Build.Anim(o.gameObject, "anim_ironpintank_run_from_right", 4, false, 4f, "OnFinishAnimation");
 			o.animation.playAutomatically = false;
 		});
-		Obstacle<BigRobotLeg>("RobotBigLeg", o => B.Anim(o.gameObject, "anim_boss_robotbigleg", 3, false, 1f, "CallbackWhenOntheGround", 2f, "CallbackWhenOut", 3f, "OnFinishAnimation"));
-		Obstacle<Topni>("Topni", o => o.topniObj = B.GO("TopniBlade", o.gameObject));
+		Obstacle<BigRobotLeg>("RobotBigLeg", o => Build.Anim(o.gameObject, "anim_boss_robotbigleg", 3, false, 1f, "CallbackWhenOntheGround", 2f, "CallbackWhenOut", 3f, "OnFinishAnimation"));
+		Obstacle<Topni>("Topni", o => o.topniObj = Build.GO("TopniBlade", o.gameObject));
 		Obstacle<IceSpikeObstacle>("IceSpikeObstacle", null);
 
 		Bullet<Bullet_SkinCannon>("Bullet_SkinCannon", GlobalHeader.BulletKindOf.SkinCannonBullet, null);
@@ -55,7 +55,7 @@ public static partial class Prefabs
 		Bullet<BulletStar>("Bullet_Star", GlobalHeader.BulletKindOf.Star, null);
 		Bullet<Bullet_Seed>("Bullet_Seed", GlobalHeader.BulletKindOf.Seed, null);
 		Bullet<Bullet_IcePin>("Bullet_IcePin", GlobalHeader.BulletKindOf.IcePin, null);
-		Bullet<Bullet_FallingRock>("Bullet_FallingRock", GlobalHeader.BulletKindOf.FallingRock, b => { b.rockObj = B.GO("Rock", b.gameObject, 0, 500); B.Box(b.rockObj, 24, 24, "BULLET"); }, false);
+		Bullet<Bullet_FallingRock>("Bullet_FallingRock", GlobalHeader.BulletKindOf.FallingRock, b => { b.rockObj = Build.GO("Rock", b.gameObject, 0, 500); Build.Box(b.rockObj, 24, 24, "BULLET"); }, false);
 		Bullet<Bullet_RedBall>("Bullet_RedBall", GlobalHeader.BulletKindOf.RedBall, null);
 
 		foreach (InstanceItem.InstanceItemKindOf kind in Enum.GetValues(typeof(InstanceItem.InstanceItemKindOf)))
@@ -63,24 +63,24 @@ public static partial class Prefabs
 			InstanceItem.InstanceItemKindOf k = kind;
 			Engine.RegisterPrefab("Prefabs/InstanceItems/InstanceItem_" + k, () =>
 			{
-				InstanceItem item = B.Add<InstanceItem>("InstanceItem_" + k);
+				InstanceItem item = Build.Add<InstanceItem>("InstanceItem_" + k);
 				item.kindOf = k;
-				B.Box(item.gameObject, 40, 40, "INSTANCE_ITEM");
+				Build.Box(item.gameObject, 40, 40, "INSTANCE_ITEM");
 				return item.gameObject;
 			});
 		}
 		Engine.RegisterPrefab("Prefabs/Accesory_Character/SpikeShoes", () =>
 		{
-			SpikeShoes shoes = B.Add<SpikeShoes>("SpikeShoes");
-			B.Box(shoes.gameObject, 40, 40);
+			SpikeShoes shoes = Build.Add<SpikeShoes>("SpikeShoes");
+			Build.Box(shoes.gameObject, 40, 40);
 			return shoes.gameObject;
 		});
 		Engine.RegisterPrefab("Prefabs/Effects/Effect_Swarm", () =>
 		{
-			GameObject swarm = B.GO("Effect_Swarm");
-			B.Add<tk2dSprite>(swarm);
-			B.Box(swarm, 200, 120);
-			B.Add<Effect_Swarm>(swarm);
+			GameObject swarm = Build.GO("Effect_Swarm");
+			Build.Add<tk2dSprite>(swarm);
+			Build.Box(swarm, 200, 120);
+			Build.Add<Effect_Swarm>(swarm);
 			return swarm;
 		});
 	}
@@ -89,9 +89,9 @@ public static partial class Prefabs
 	{
 		Engine.RegisterPrefab("Prefabs/Monsters/" + name, () =>
 		{
-			GameObject root = B.GO(name, null, 480, -100, -8);
-			if (rootBox) B.Box(root, 50, 50, "MONSTER");
-			T m = B.Add<T>(root);
+			GameObject root = Build.GO(name, null, 480, -100, -8);
+			if (rootBox) Build.Box(root, 50, 50, "MONSTER");
+			T m = Build.Add<T>(root);
 			m.kindOf = kind;
 			if (setup != null) setup(m);
 			return root;
@@ -101,7 +101,7 @@ public static partial class Prefabs
 	// Rises from below: a tk2d animated sprite on the root plays walk and rest.
 	static void FromDown<T>(string name, GlobalHeader.MonsterKindOf kind, Action<T> setup) where T : Monster
 	{
-		Monster<T>(name, kind, m => { B.Add<tk2dAnimatedSprite>(m.gameObject); setup(m); });
+		Monster<T>(name, kind, m => { Build.Add<tk2dAnimatedSprite>(m.gameObject); setup(m); });
 	}
 
 	// Falls from above: the animated sprite and the landing mark are children.
@@ -109,9 +109,9 @@ public static partial class Prefabs
 	{
 		Monster<T>(name, kind, m =>
 		{
-			tk2dAnimatedSprite sprite = B.Add<tk2dAnimatedSprite>("Sprite", m.gameObject, 0, height);
-			B.Box(sprite.gameObject, 50, 50, "MONSTER");
-			setup(m, sprite, B.Add<tk2dSprite>("TargetEffect", m.gameObject));
+			tk2dAnimatedSprite sprite = Build.Add<tk2dAnimatedSprite>("Sprite", m.gameObject, 0, height);
+			Build.Box(sprite.gameObject, 50, 50, "MONSTER");
+			setup(m, sprite, Build.Add<tk2dSprite>("TargetEffect", m.gameObject));
 		}, false);
 	}
 
@@ -119,9 +119,9 @@ public static partial class Prefabs
 	{
 		Engine.RegisterPrefab("Prefabs/Obstacles/" + name, () =>
 		{
-			GameObject root = B.GO(name, null, 480, 300, -8);
-			B.Box(root, 60, 80, "OBSTACLE");
-			T o = B.Add<T>(root);
+			GameObject root = Build.GO(name, null, 480, 300, -8);
+			Build.Box(root, 60, 80, "OBSTACLE");
+			T o = Build.Add<T>(root);
 			if (setup != null) setup(o);
 			return root;
 		});
@@ -131,9 +131,9 @@ public static partial class Prefabs
 	{
 		Engine.RegisterPrefab("Prefabs/Bullets/" + name, () =>
 		{
-			GameObject root = B.GO(name, null, 0, 0, -8);
-			if (rootBox) B.Box(root, 24, 24, "BULLET");
-			T b = B.Add<T>(root);
+			GameObject root = Build.GO(name, null, 0, 0, -8);
+			if (rootBox) Build.Box(root, 24, 24, "BULLET");
+			T b = Build.Add<T>(root);
 			b.kindOf = kind;
 			if (setup != null) setup(b);
 			return root;

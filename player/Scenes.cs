@@ -15,8 +15,8 @@ public static partial class Scenes
 
 	static void LogoScene()
 	{
-		GameObject logo = B.GO("Logo", null, 480, 960);
-		B.Add<tk2dSprite>(logo);
-		B.Add<LogoSceneManager>(B.GO("LogoSceneManager")).logoObj = logo;
+		GameObject logo = Build.GO("Logo", null, 480, 960);
+		Build.Add<tk2dSprite>(logo);
+		Build.Add<LogoSceneManager>(Build.GO("LogoSceneManager")).logoObj = logo;
 	}
 }

@@ -1,7 +1,7 @@
 // Small builders the scenes and prefabs use to put objects and components together.
 using UnityEngine;
 
-public static class B
+public static class Build
 {
 	public static GameObject GO(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
 	{
