@@ -826,7 +826,7 @@ public class GameManager : MonoBehaviour
 		
 		if(Random.Range(0, 2) == 0){ // 2분의 1확률로 코인을 먹을수 있따.
 			int rewardCoin = Random.Range(0,50);
-			GameObject coinObj = Instantiate(Resources.Load("Prefabs/Coin/Coin"), new Vector3(_monsterObj.transform.position.x + Random.Range( -20, 20 ), 270, DEPTH_COIN), Quaternion.identity) as GameObject;
+			GameObject coinObj = Instantiate(Resources.Load("Prefabs/Coin/Coin"), new Vector3(_monsterObj.transform.position.x + Random.Range( -20, 20 ), GlobalHeader.GLOBAL_POS_HORIZONTAL_LINE, DEPTH_COIN), Quaternion.identity) as GameObject;
 			if(rewardCoin == 0){
 				coinObj.SendMessage("SetCoinCount", 5);
 			} else if( rewardCoin == 1){
@@ -845,7 +845,7 @@ public class GameManager : MonoBehaviour
 		}
 			
 		if(instanceItemPath != null){
-			Instantiate(Resources.Load(instanceItemPath), new Vector3(_monsterObj.transform.position.x, 270 , DEPTH_INSTANCEITEM), Quaternion.identity);	
+			Instantiate(Resources.Load(instanceItemPath), new Vector3(_monsterObj.transform.position.x, GlobalHeader.GLOBAL_POS_HORIZONTAL_LINE, DEPTH_INSTANCEITEM), Quaternion.identity);	
 		}
 		
 		
@@ -968,21 +968,21 @@ public class GameManager : MonoBehaviour
 		// 보스에 따라서 등장 모션을 다르게 해야한다.
 		if(_kindOfBoss == GlobalHeader.BossKindOf.Snow)
 		{
-			Instantiate(Resources.Load("Prefabs/Boss/SnowBoss"), new Vector3(144, 270, DEPTH_BOSS), Quaternion.identity);
+			Instantiate(Resources.Load("Prefabs/Boss/SnowBoss"), new Vector3(144, GlobalHeader.GLOBAL_POS_HORIZONTAL_LINE, DEPTH_BOSS), Quaternion.identity);
 			yield return new WaitForSeconds(9);
 			
 		} else if(_kindOfBoss == GlobalHeader.BossKindOf.Plantz) {
-			Instantiate(Resources.Load("Prefabs/Boss/PlantzBoss"), new Vector3(80, 270, DEPTH_BOSS), Quaternion.identity);
+			Instantiate(Resources.Load("Prefabs/Boss/PlantzBoss"), new Vector3(80, GlobalHeader.GLOBAL_POS_HORIZONTAL_LINE, DEPTH_BOSS), Quaternion.identity);
 			yield return new WaitForSeconds(4);
 			
 		} else if(_kindOfBoss == GlobalHeader.BossKindOf.Desert)
 		{
-			Instantiate(Resources.Load("Prefabs/Boss/DesertBoss"), new Vector3(80, 270, DEPTH_BOSS), Quaternion.identity);
+			Instantiate(Resources.Load("Prefabs/Boss/DesertBoss"), new Vector3(80, GlobalHeader.GLOBAL_POS_HORIZONTAL_LINE, DEPTH_BOSS), Quaternion.identity);
 			yield return new WaitForSeconds(3);
 			
 		} else if(_kindOfBoss == GlobalHeader.BossKindOf.Machine)
 		{
-			Instantiate(Resources.Load("Prefabs/Boss/MachineBoss"), new Vector3(80, 270, DEPTH_BOSS ), Quaternion.identity);
+			Instantiate(Resources.Load("Prefabs/Boss/MachineBoss"), new Vector3(80, GlobalHeader.GLOBAL_POS_HORIZONTAL_LINE, DEPTH_BOSS ), Quaternion.identity);
 			yield return new WaitForSeconds(10);
 			
 		} else if(_kindOfBoss == GlobalHeader.BossKindOf.Mystery)
@@ -1195,7 +1195,7 @@ public class GameManager : MonoBehaviour
 				
 				
 				for(int i =0; i < 12; i++){
-					Instantiate(Resources.Load("Prefabs/Effects/Effect_Thunder"), new Vector3(Random.Range(30, 930), 270, DEPTH_EFFECT), Quaternion.Euler(90, 0 , 0 ));	
+					Instantiate(Resources.Load("Prefabs/Effects/Effect_Thunder"), new Vector3(Random.Range(30, 930), GlobalHeader.GLOBAL_POS_HORIZONTAL_LINE, DEPTH_EFFECT), Quaternion.Euler(90, 0 , 0 ));	
 					cp_soundManagerEffect.Bomb();
 					yield return new WaitForSeconds(Random.Range(0,0.2f));
 				}
@@ -1259,7 +1259,7 @@ public class GameManager : MonoBehaviour
 			}
 			if(intersectMonster != null)
 			{
-				Instantiate(Resources.Load("Prefabs/Effects/Effect_Thunder"), new Vector3(intersectMonster.transform.position.x, 270, DEPTH_EFFECT), Quaternion.Euler(90, 0, 0));
+				Instantiate(Resources.Load("Prefabs/Effects/Effect_Thunder"), new Vector3(intersectMonster.transform.position.x, GlobalHeader.GLOBAL_POS_HORIZONTAL_LINE, DEPTH_EFFECT), Quaternion.Euler(90, 0, 0));
 				cp_soundManagerEffect.Bomb();
 				monsterKill(intersectMonster);
 			}
