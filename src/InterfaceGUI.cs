@@ -255,9 +255,8 @@ public class InterfaceGUI : MonoBehaviour {
     /// <param name="_percent">총 100 을 기준으로한 퍼센트 값</param>
     public void SetExpBar(float _percent)
     {
-        float realValue = 0.0f;
         // The input is on a 0 to 100 scale; for example, 45 becomes a slider value of 0.45.
-        realValue = _percent / 100;
+        float realValue = _percent / 100;
         expBar.sliderValue = realValue;
 
 
@@ -265,10 +264,9 @@ public class InterfaceGUI : MonoBehaviour {
 
     public void SetExpBarWithCurrentValueAndMaxValue(int currentValue , int maxValue)
     {
-        float temp = 0.0f;
         // The value is scaled up to a percent only for SetExpBar to divide it by 100 again; for
         // example, 30/120 gives 25, which gives 0.25.
-        temp = ((float)currentValue / (float)maxValue) * 100;
+        float temp = ((float)currentValue / (float)maxValue) * 100;
         expLabel.text = currentValue + " / " + maxValue;
         SetExpBar(temp);
 

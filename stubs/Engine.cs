@@ -276,7 +276,7 @@ namespace UnityEngine
 			}
 			finally { building--; }
 			foreach (GameObject go in Hierarchy(copy)) AwakeObject(go);
-			return original is GameObject ? (Object)copy : (Object)map[original];
+			return original is GameObject ? copy : (Object)map[original];
 		}
 		static GameObject CloneTree(GameObject src, Transform parent, Dictionary<object, object> map)
 		{
