@@ -226,7 +226,7 @@ namespace Holoville.HOTween.Plugins
 			if (p != null) p.SetValue(target, value, null);
 			else target.GetType().GetField(propName).SetValue(target, value);
 		}
-		internal float E(float t) { return Ease.Evaluate(ease.ToString(), t); }
+		internal float Eased(float t) { return Ease.Evaluate(ease.ToString(), t); }
 	}
 
 	// A plain end value: float, int, Vector3 or Color.
@@ -245,7 +245,7 @@ namespace Holoville.HOTween.Plugins
 		}
 		internal override void Apply(object target, float t)
 		{
-			float e = E(t);
+			float e = Eased(t);
 			if (from is Vector3) Set(target, Vector3.Lerp((Vector3)from, (Vector3)to, e));
 			else if (from is Color) Set(target, Color.Lerp((Color)from, (Color)to, e));
 			else if (from is int) Set(target, (int)Math.Round((int)from + ((float)to - (int)from) * e));
@@ -268,7 +268,7 @@ namespace Holoville.HOTween.Plugins
 		internal override void Apply(object target, float t)
 		{
 			Vector3 v = (Vector3)Get(target);
-			float value = from + (to - from) * E(t);
+			float value = from + (to - from) * Eased(t);
 			if (axis == 0) v.x = value; else v.y = value;
 			Set(target, v);
 		}
@@ -291,7 +291,7 @@ namespace Holoville.HOTween.Plugins
 		internal override void Begin(object target) { from = (Quaternion)Get(target); }
 		internal override void Apply(object target, float t)
 		{
-			float e = E(t);
+			float e = Eased(t);
 			Set(target, relative ? from * Quaternion.Euler(end * e) : Quaternion.Euler(Vector3.Lerp(from.eulerAngles, end, e)));
 		}
 	}

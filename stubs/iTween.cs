@@ -45,15 +45,15 @@ public class iTween
 	public static void Stop(GameObject target) { tasks.RemoveAll(t => t.target == (object)target); }
 	internal static void StopAll() { tasks.Clear(); }
 
-	static float F(object o) { return Convert.ToSingle(o); }
+	static float ToFloat(object o) { return Convert.ToSingle(o); }
 	static void Add(GameObject target, string kind, Hashtable args)
 	{
 		if (target == null) return;
 		string family = kind.StartsWith("move") ? "move" : kind;
 		tasks.RemoveAll(t => t.target == (object)target && (t.kind.StartsWith("move") ? "move" : t.kind) == family);
 		Task task = new Task { target = target, kind = kind, args = args };
-		if (args.ContainsKey("time")) task.time = F(args["time"]);
-		if (args.ContainsKey("delay")) task.delay = F(args["delay"]);
+		if (args.ContainsKey("time")) task.time = ToFloat(args["time"]);
+		if (args.ContainsKey("delay")) task.delay = ToFloat(args["delay"]);
 		if (args.ContainsKey("islocal")) task.local = (bool)args["islocal"];
 		if (args.ContainsKey("ignoretimescale")) task.ignoreTimeScale = (bool)args["ignoretimescale"];
 		if (args.ContainsKey("easetype")) task.ease = args["easetype"] is string ? (EaseType)Enum.Parse(typeof(EaseType), (string)args["easetype"]) : (EaseType)args["easetype"];
@@ -68,7 +68,7 @@ public class iTween
 	{
 		Hashtable a = t.args;
 		if (a.ContainsKey("amount")) return (Vector3)a["amount"] * multiply;
-		return new Vector3(a.ContainsKey("x") ? F(a["x"]) * multiply : start.x, a.ContainsKey("y") ? F(a["y"]) * multiply : start.y, a.ContainsKey("z") ? F(a["z"]) * multiply : start.z);
+		return new Vector3(a.ContainsKey("x") ? ToFloat(a["x"]) * multiply : start.x, a.ContainsKey("y") ? ToFloat(a["y"]) * multiply : start.y, a.ContainsKey("z") ? ToFloat(a["z"]) * multiply : start.z);
 	}
 
 	static void Begin(Task t)
@@ -89,17 +89,17 @@ public class iTween
 					t.to = t.nodes[t.nodes.Length - 1];
 				}
 				else if (a.ContainsKey("position")) t.to = a["position"] is Transform ? ((Transform)a["position"]).position : (Vector3)a["position"];
-				else t.to = new Vector3(a.ContainsKey("x") ? F(a["x"]) : t.from.x, a.ContainsKey("y") ? F(a["y"]) : t.from.y, a.ContainsKey("z") ? F(a["z"]) : t.from.z);
+				else t.to = new Vector3(a.ContainsKey("x") ? ToFloat(a["x"]) : t.from.x, a.ContainsKey("y") ? ToFloat(a["y"]) : t.from.y, a.ContainsKey("z") ? ToFloat(a["z"]) : t.from.z);
 				break;
 			case "moveby":
 				t.from = tr.position;
-				Vector3 by = a.ContainsKey("amount") ? (Vector3)a["amount"] : new Vector3(a.ContainsKey("x") ? F(a["x"]) : 0, a.ContainsKey("y") ? F(a["y"]) : 0, a.ContainsKey("z") ? F(a["z"]) : 0);
+				Vector3 by = a.ContainsKey("amount") ? (Vector3)a["amount"] : new Vector3(a.ContainsKey("x") ? ToFloat(a["x"]) : 0, a.ContainsKey("y") ? ToFloat(a["y"]) : 0, a.ContainsKey("z") ? ToFloat(a["z"]) : 0);
 				bool world = a.ContainsKey("space") && (Space)a["space"] == Space.World;
 				t.to = t.from + (world ? by : tr.rotation * by);
 				break;
 			case "rotateby":
 				t.from = tr.localEulerAngles;
-				t.to = t.from + (a.ContainsKey("amount") ? (Vector3)a["amount"] : new Vector3(a.ContainsKey("x") ? F(a["x"]) : 0, a.ContainsKey("y") ? F(a["y"]) : 0, a.ContainsKey("z") ? F(a["z"]) : 0)) * 360;
+				t.to = t.from + (a.ContainsKey("amount") ? (Vector3)a["amount"] : new Vector3(a.ContainsKey("x") ? ToFloat(a["x"]) : 0, a.ContainsKey("y") ? ToFloat(a["y"]) : 0, a.ContainsKey("z") ? ToFloat(a["z"]) : 0)) * 360;
 				break;
 			case "scale":
 				t.from = tr.localScale;
